@@ -7,7 +7,7 @@ using frwsys;
 
 namespace ComFacadeGUI
 {
-    class Multilingua
+    public class Multilingua
     {
 
         /// <summary>
@@ -15,6 +15,11 @@ namespace ComFacadeGUI
         /// concurrent first calls for one language can collide on Add.
         /// </summary>
         private static Dictionary<string, ResourceManager> mDictionaryResourceManager = new Dictionary<string, ResourceManager>();
+
+        public static string GetRisorsa(string id)
+        {
+            return GetRisorsa(id, Lingua.ITALIANO);
+        }
 
         public static string GetRisorsa(string id, Lingua lingua)
         {
