@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using ComFacadeGUI;
@@ -13,11 +14,12 @@ namespace Tests
         /// Shows the dialog modally, as a caller does, and runs each step in turn from its message
         /// loop; a timer closes any message box that a step opened and records its caption (a step
         /// does not run inside the timer's Tick, which Mono does not enter again while it runs). A dialog
-        /// still open after the last step ends with Abort.
+        /// still open 1.5 s after the last step ends with Abort.
         /// </summary>
         private static DialogResult Mostra(RichiestaCredenziali dialogo, params Action[] passi)
         {
-            int passo = 0;
+            int passo = 0, attese = 0;
+            bool inCorso = false;
             using (Timer timer = new Timer { Interval = 300 })
             {
                 timer.Tick += delegate
@@ -28,9 +30,15 @@ namespace Tests
                         Avvisi += avviso.Text + ";";
                         avviso.Close();
                     }
+                    else if (inCorso)
+                        return;
                     else if (passo < passi.Length)
-                        dialogo.BeginInvoke(passi[passo++]);
-                    else
+                    {
+                        inCorso = true;
+                        Action azione = passi[passo++];
+                        dialogo.BeginInvoke((Action)(() => { azione(); inCorso = false; }));
+                    }
+                    else if (++attese > 5)
                         dialogo.DialogResult = DialogResult.Abort;
                 };
                 timer.Start();
@@ -87,7 +95,9 @@ namespace Tests
             using (RichiestaCredenziali dialogo = new RichiestaCredenziali())
             {
                 DialogResult risultato = Mostra(dialogo,
-                    () => Ui.Xdotool("search --name ^Credenziali$ windowfocus --sync key Escape"));
+                    // Not Ui.Xdotool: keys read by Mono's DoEvents skip ProcessDialogKey, so Esc
+                    // must reach the dialog's own loop.
+                    () => Process.Start(new ProcessStartInfo("xdotool", "search --name ^Credenziali$ windowfocus --sync key Escape") { UseShellExecute = false }));
 
                 Assert.Equal(DialogResult.Cancel, risultato);
             }
