@@ -23,7 +23,7 @@ namespace Tests
             using (Process p = Process.Start(psi))
                 Assert.True(p.WaitForExit(30000));
             string log = Path.Combine(cartella, "Start.log");
-            Ui.Attendi(() => File.Exists(log), 15000);
+            Ui.Attendi(() => File.Exists(log) && File.ReadAllText(log).EndsWith(Environment.NewLine), 15000);
 
             Assert.Equal("nuovo", File.ReadAllText(Path.Combine(cartella, "a.dll")));
             Assert.False(File.Exists(Path.Combine(cartella, "a.dll.new")));
