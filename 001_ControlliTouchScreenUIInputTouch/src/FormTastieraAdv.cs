@@ -16,7 +16,6 @@ namespace ControlliTouchScreen.UIInputTouchScreen
         public FormTastieraAdv()
         {
             this.mTastiera = new TastieraNumber();
-            this.mTastiera.TabStop = false;
             this.AutoScaleMode = AutoScaleMode.None;
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.ShowInTaskbar = false;
