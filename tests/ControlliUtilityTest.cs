@@ -19,9 +19,7 @@ namespace Tests
                 Ui.Attendi(() => form.Visible);
                 int clic = 0;
                 etichetta.LabelClick += delegate { clic++; };
-                Point p = etichetta.PointToScreen(new Point(etichetta.Width / 2, etichetta.Height / 2));
-
-                Ui.Xdotool($"mousemove {p.X} {p.Y} sleep 0.3 mousedown 1");
+                Ui.Punta(etichetta, "mousedown 1");
                 Ui.Attendi(() => clic > 0);
                 Assert.Equal(1, clic);
                 Ui.Pausa(700);

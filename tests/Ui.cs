@@ -33,12 +33,18 @@ namespace Tests
         }
 
         /// <summary>
-        /// Moves the pointer onto the control, lets the window see it arrive, then clicks.
+        /// Moves the pointer onto the middle of the control, lets the window see it arrive, then
+        /// does the xdotool action (a click, a press).
         /// </summary>
-        public static void Clicca(Control c)
+        public static void Punta(Control c, string azione)
         {
             Point p = c.PointToScreen(new Point(c.Width / 2, c.Height / 2));
-            Xdotool($"mousemove {p.X} {p.Y} sleep 0.3 click 1");
+            Xdotool($"mousemove {p.X} {p.Y} sleep 0.3 {azione}");
+        }
+
+        public static void Clicca(Control c)
+        {
+            Punta(c, "click 1");
             Pausa(300);
         }
 
