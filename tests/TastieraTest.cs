@@ -69,6 +69,19 @@ namespace Tests
         }
 
         [Fact]
+        public void Tipo_SoloNumericoDecimaleMostraIlTastoDecimale()
+        {
+            using (TastieraNumber tastiera = new TastieraNumber())
+            {
+                KeyButtonAdv punto = tastiera.Controls.OfType<KeyButtonAdv>().Single(k => k.KeyValue == ".");
+                tastiera.Tipo = TipoInput.Numerico;
+                Assert.False(punto.Visible);
+                tastiera.Tipo = TipoInput.NumericoDecimale;
+                Assert.True(punto.Visible);
+            }
+        }
+
+        [Fact]
         public void TastoPremuto_RiportaIlTastoECancelNonLoInvia()
         {
             // Mono focuses every form it shows, so the keypad comes first and the text window then
