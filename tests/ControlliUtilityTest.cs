@@ -34,6 +34,14 @@ namespace Tests
 
                 Ui.Clicca(etichetta);
                 Assert.False(etichetta.IsPremuto);
+
+                // A font set on the label survives the form's scaling.
+                Font font = new Font(FontFamily.GenericSerif, 14f);
+                etichetta.Font = font;
+#pragma warning disable CS0618
+                form.Scale(2f, 2f);
+#pragma warning restore CS0618
+                Assert.Same(font, etichetta.Font);
             }
         }
 

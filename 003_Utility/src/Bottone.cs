@@ -166,6 +166,9 @@ namespace Utility
                     textToolTip.Dispose();
                     textToolTip = null;
                 }
+
+                if (sf != null)
+                    sf.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -534,6 +537,8 @@ namespace Utility
             BackColor = Color.FromArgb(0, Parent.BackColor);
 
             //Disegna il testo con abilitato il tasto '&'
+            if (sf != null)
+                sf.Dispose();
             sf = new StringFormat();
             // Show underlines the character after '&' instead of printing the ampersand.
             sf.HotkeyPrefix = HotkeyPrefix.Show;

@@ -91,7 +91,11 @@ namespace Utility.Controlli
         public bool IsPremuto
         {
             get { return isPremuto; }
-            set { this.isPremuto = value; }
+            set
+            {
+                this.isPremuto = value;
+                this.Invalidate();
+            }
         }
 
         public bool IsPushButton
@@ -215,6 +219,19 @@ namespace Utility.Controlli
 
         #region Font
         private Font fontOriginale;
+
+        /// <summary>
+        /// A font set on the label becomes the one that ScaleCore restores.
+        /// </summary>
+        public override Font Font
+        {
+            get { return base.Font; }
+            set
+            {
+                base.Font = value;
+                this.fontOriginale = value;
+            }
+        }
 
         protected override void ScaleCore(float dx, float dy)
         {
