@@ -334,10 +334,9 @@ namespace ComFacadeGUI.FacadeComune
                                         true, valore.StringaValuta, mLingua, valore.ImpostazioniStampante.IsDescrizioneAggiuntivaACapo, sf.NumeroColonneDescrizioneVendita,
                                         out   descrizioneAggiuntiva);
 
-                                    // The same proportional split of discount and service as in
-                                    // the file-based branch. Here the guard checks only the line
-                                    // total and the amount received.
-                                    if (totaleRiga > 0 && ricevuto > 0)
+                                    // The same proportional split of discount and service, with
+                                    // the same guard, as in the file-based branch.
+                                    if (totaleRiga > 0 && ricevuto > 0 && totaleDocumento > 0)
                                     {
                                         decimal scontoPercentuale = totaleRiga * sconto / totaleDocumento;
                                         totaleRiga = totaleRiga - Arrotondamenti.ArrotondamentoMatematico(scontoPercentuale, 2);

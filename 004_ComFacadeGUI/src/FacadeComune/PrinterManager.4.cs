@@ -660,8 +660,6 @@ namespace ComFacadeGUI.FacadeComune
                             };
                             jsonMXRT.data.Documento.RigheDocumento.Add(jsonMXRTRigheDocumento);
                         }
-
-                        jsonMXRT.data.Documento.RigheDocumento.Add(jsonMXRTRigheDocumento);
                     }
                 }
 

@@ -440,7 +440,7 @@ namespace ComFacadeGUI.FacadeComune
                     // Any shortfall against the total goes to the first method present, in this
                     // order: sospeso, card, cheque, debit card, cash. For example, a total of 100
                     // with card 70 and cash 20 raises card to 80.
-                    decimal totalePagato2 = abbuono + sospeso + buoniPasto + cartaCredito + assegni + bancomat + contanti;
+                    decimal totalePagato2 = abbuono + importoSospeso + sospeso + buoniPasto + cartaCredito + assegni + bancomat + contanti;
                     if (totalePagato2 < totaleDaPagare)
                     {
                         decimal resto3 = totaleDaPagare - totalePagato2;
