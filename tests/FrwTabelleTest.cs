@@ -31,6 +31,7 @@ namespace Tests
             riga["nome"] = "Neri";
             Assert.Equal(DataRowState.Modified, riga.State);
             Assert.Equal("Neri", tabella.Rows.Find(new object[] { 2 })["nome"]);
+            Assert.Null(tabella.Rows.Find(9));
 
             List<object> righe = tabella.Rows.Cast<object>().ToList();
             Assert.All(righe, r => Assert.IsType<FrwDataRow>(r));

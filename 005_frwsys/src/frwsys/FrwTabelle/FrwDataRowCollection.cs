@@ -12,13 +12,14 @@ namespace frwsys.FrwTabelle
 		}
 		public FrwDataRow Find(object key)
 		{
-            // A key with no match makes Find return null, giving a wrapper around null that throws
-            // on first use.
-            return new FrwDataRow(priDataRowCollection.Find(key));
+            // A key with no match gives null, as DataRowCollection.Find does.
+            DataRow riga = priDataRowCollection.Find(key);
+            return riga == null ? null : new FrwDataRow(riga);
 		}
 		public FrwDataRow Find(object[] keys)
 		{
-            return new FrwDataRow(priDataRowCollection.Find(keys));
+            DataRow riga = priDataRowCollection.Find(keys);
+            return riga == null ? null : new FrwDataRow(riga);
         }
 		/// <summary>
 		/// Each row is wrapped as it is reached, so foreach yields FrwDataRow, not DataRow.
