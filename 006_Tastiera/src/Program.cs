@@ -90,8 +90,8 @@ namespace Tastiera
                     
                     if (param.Length >= 1)
                     {
-                        // A non-numeric offset throws here and the outer catch ends the program
-                        // without showing the keyboard.
+                        // A non-numeric offset throws here and the outer catch reports it and
+                        // ends the program without showing the keyboard.
                         int top = Convert.ToInt32(param[0]);
                         Rectangle workingArea = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea;
                        
@@ -110,8 +110,9 @@ namespace Tastiera
                 
                 Application.Run(form);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Tastiera", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
