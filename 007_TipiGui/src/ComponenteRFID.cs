@@ -406,7 +406,7 @@ namespace TipiGui
                 // instead of waiting for a new read.
                 if (Utility.ImpostazioniGenerali.TipoCodiceTessera == EnumTipoCodiceTessera.Combiphoto)
                 {
-                    string val = ((AddimatAssi)mIdentifyDevice).ValoreChiave;
+                    string val = (mIdentifyDevice as AddimatAssi)?.ValoreChiave;
                     if (!string.IsNullOrEmpty(val))
                     {
                         OnLettura(val);

@@ -368,7 +368,7 @@ namespace TipiGui
 						sw = RisorseApplicazione.SuonoNotifica1;
 						break;
 					case EnumTipoSuonoPelbeTia.TipoSuonoNotifica2:
-						sw = RisorseApplicazione.SuonoNotifica1;
+						sw = RisorseApplicazione.SuonoNotifica2;
 						break;
 					case EnumTipoSuonoPelbeTia.TipoSuonoNotifica3:
 						sw = RisorseApplicazione.SuonoNotifica3;
@@ -419,14 +419,13 @@ namespace TipiGui
 		private void mTimerLampeggio_Tick(object sender, EventArgs e)
 		{
 			mContaTickLampeggio++;
-			// The counter is compared with ==, so a tick count of 0 is never matched and the timer
-			// keeps blinking until the next value resets it.
-			if (mContaTickLampeggio == mNumTickLampeggio)
+			// A tick count of 0 stops the timer on its first tick, without toggling.
+			if (mContaTickLampeggio >= mNumTickLampeggio)
 			{
 				mTimerLampeggio.Stop();
 				// On the last tick, an odd count returns without toggling, so the titles end in
 				// the state they had after an even number of toggles.
-				if ((mNumTickLampeggio%2) != 0)
+				if ((mContaTickLampeggio%2) != 0)
 				{
 					return;
 				}
@@ -745,7 +744,7 @@ namespace TipiGui
 				mFormSinistra.Location = newPos;
 				// posizione e visibilità freccetta andata avanti
 				mFormDestra.Size = mFormDestra.BackgroundImage.Size;
-				newPos = new Point (Width - mFormDestra.Width, Location.Y + (this.Height - mFormSinistra.Height)/2);
+				newPos = new Point (Width - mFormDestra.Width, (this.Height - mFormDestra.Height)/2);
 				newPos = PointToScreen(newPos);
 				mFormDestra.Location = newPos;
 				if (mPelbeTia.HasMorePages)
@@ -857,14 +856,13 @@ namespace TipiGui
 
 		private void mBNotifiche_Paint(object sender, PaintEventArgs e)
 		{
-			// The badge is drawn at the right edge of the clip rectangle, so it is positioned
-			// correctly only when the whole button is repainted.
-			Rectangle rettNot = new Rectangle(e.ClipRectangle.Right - 25, 2, 22, 22);
+			// The badge is drawn at the right edge of the button, whatever part is repainted.
+			Rectangle rettNot = new Rectangle(mBNotifiche.ClientRectangle.Right - 25, 2, 22, 22);
 			SmoothingMode oldMode = e.Graphics.SmoothingMode;
 			e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 			e.Graphics.FillEllipse(Brushes.Red, rettNot);
 			// sfCenter
-			rettNot = new Rectangle(e.ClipRectangle.Right - 25, 1, 23, 23);
+			rettNot = new Rectangle(mBNotifiche.ClientRectangle.Right - 25, 1, 23, 23);
 			e.Graphics.DrawString("5", Font, Brushes.White, rettNot, sfCenter);
 			e.Graphics.SmoothingMode = oldMode;
 		}
@@ -889,10 +887,12 @@ namespace TipiGui
 				}
 				if (mFormDestra != null)
 				{
+					mFormDestra.Dispose();
 					mFormDestra = null;
 				}
 				if (mFormSinistra != null)
 				{
+					mFormSinistra.Dispose();
 					mFormSinistra = null;
 				}
 				if (mTimerAggiornamento != null)

@@ -78,7 +78,7 @@ namespace TipiGui
                             // In a very narrow cell the inset can leave a zero or negative size.
                             // The button is then skipped and painting falls through to the normal
                             // path.
-                            if (!bounds.IsEmpty)
+                            if (bounds.Width > 0 && bounds.Height > 0)
                             {
                                 bool isAbilitato = IsCellaAbilitata(e.Row, e.Col);
 
@@ -211,7 +211,7 @@ namespace TipiGui
                             {
                                 cellBounds = new Rectangle(e.Bounds.Location, e.Bounds.Size);
                             }
-                            if (!cellBounds.IsEmpty)
+                            if (cellBounds.Width > 0 && cellBounds.Height > 0)
                             {
                                 bool isAbilitato = IsCellaAbilitata(e.Row, e.Col);
 

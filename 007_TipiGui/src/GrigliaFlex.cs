@@ -437,6 +437,7 @@ namespace TipiGui
                             else
                             {
                                 tipo = SortFlags.Ascending;
+                                colonna = colonna.Replace("[", string.Empty).Replace("]", string.Empty);
                             }
 
                             // 2) Applico sulla giusta colonna

@@ -136,15 +136,15 @@ namespace TipiGui
                         break;
                         
                     }
-                    ListaBottoni listaGarbage = (ListaBottoni)GetControlloTab(testo);
+                    ListaBottoni listaGarbage = (ListaBottoni)GetControlloTab(determina[n]);
                     if (listaGarbage != null)
                     {
                         listaGarbage.ClickBottone -= this.controllo_ClickBottone;
                     }
-                    this.RimuoviTab(testo);
+                    this.RimuoviTab(determina[n]);
                     if (n != 0)
                     {
-                        this.mPathCorrente = this.mPathCorrente.Replace("(t%64&jh" + testo, string.Empty);
+                        this.mPathCorrente = this.mPathCorrente.Replace("(t%64&jh" + determina[n], string.Empty);
                     }
                     else
                     {

@@ -650,7 +650,7 @@ namespace TipiGui.PelbeTia
 			{
 				res = Styles[GrigliaOggettoPlanning.NomeStileRigaUscitaSubito];
 			}
-			else
+			else if (visualizzaStatoRighe)
 			{
 				switch (stato)
 				{
@@ -1050,13 +1050,13 @@ namespace TipiGui.PelbeTia
 											}
 											break;
 										case TipoRiga.Uscita:
-											if (Rows[riga]["Uscita"] != DBNull.Value || Rows[riga]["Uscita"] != null)
+											if (Rows[riga]["Uscita"] != DBNull.Value && Rows[riga]["Uscita"] != null)
 											{
 												idSelezione = (int)Rows[riga]["Uscita"];
 											}
 											break;
 										case TipoRiga.IntestazioneComposto:
-											if (Rows[riga]["ElementoCompostoPadre"] != DBNull.Value || Rows[riga]["ElementoCompostoPadre"] != null)
+											if (Rows[riga]["ElementoCompostoPadre"] != DBNull.Value && Rows[riga]["ElementoCompostoPadre"] != null)
 											{
 												idSelezione = (string)Rows[riga]["ElementoCompostoPadre"];
 											}
@@ -1104,12 +1104,12 @@ namespace TipiGui.PelbeTia
 
 			if (mOggettoPelbeTia.OggettoPrecedente != null)
 			{
-				mOggettoPelbeTia.Invalidate();
+				mOggettoPelbeTia.OggettoPrecedente.Invalidate(true);
 			}
 
 			if (mOggettoPelbeTia.OggettoSuccessivo != null)
 			{
-				mOggettoPelbeTia.Invalidate();
+				mOggettoPelbeTia.OggettoSuccessivo.Invalidate(true);
 			}
 		}
 
@@ -1244,7 +1244,7 @@ namespace TipiGui.PelbeTia
 				case TipoRiga.IntestazioneComposto:
 					for (int r = 0; r < Rows.Count; r++)
 					{
-						if (Rows[r]["ElementoCompostoPadre"] != DBNull.Value || Rows[r]["ElementoCompostoPadre"] != null)
+						if (Rows[r]["ElementoCompostoPadre"] != DBNull.Value && Rows[r]["ElementoCompostoPadre"] != null)
 						{
 							string id = (string)Rows[r]["ElementoCompostoPadre"];
 							if ((string)idSelezione == id)
@@ -1282,7 +1282,7 @@ namespace TipiGui.PelbeTia
 		{
 			for (int r = 0; r < Rows.Count; r++)
 			{
-				if (Rows[r]["Uscita"] != DBNull.Value || Rows[r]["Uscita"] != null)
+				if (Rows[r]["Uscita"] != DBNull.Value && Rows[r]["Uscita"] != null)
 				{
 					var uscita = (int)Rows[r]["Uscita"];
 					var stato = (int)Rows[r]["Stato"];
@@ -1387,6 +1387,8 @@ namespace TipiGui.PelbeTia
 					e.Image = imm;
 					e.Text = string.Empty;
 					e.DrawCell();
+					imm.Dispose();
+					ms.Dispose();
 					disegnoTestoGiaEseguito = true;
 					e.Handled = true;
 				}

@@ -320,9 +320,9 @@ namespace TipiGui.PelbeTia
 
 				if (righeNotifiche > 0)
 				{
-					// The badge y is fixed at 8, without offsetY, so in narrow layout it overlaps
-					// the banner strip.
-					Rectangle rectCerchioNotifica = new Rectangle(mRectNotifiche.Right - 18, 8, 18, 18);
+					// The badge sits 8 pixels below the top of the notification box, under any
+					// banner strip.
+					Rectangle rectCerchioNotifica = new Rectangle(mRectNotifiche.Right - 18, offsetY + 8, 18, 18);
 
 					System.Drawing.Drawing2D.SmoothingMode sm = e.Graphics.SmoothingMode;
 					e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -417,7 +417,7 @@ namespace TipiGui.PelbeTia
 				// Each info line takes a third of the height, and lines shift up when an earlier
 				// one is empty.
 				rect.Height = altezza / 3;
-				rect.Width = Width - mRectTesto.Width - mRectOra.Width - mRectNotifiche.Width;
+				rect.Width = mRectInfo.Width;
 				rect.Inflate(-1, -1);
 
 				if (!string.IsNullOrEmpty(info1))

@@ -791,8 +791,7 @@ namespace TipiGui.PelbeTia
                     int nuovoStato = ultimoStatoUscitaSeparata;
                     if ((stato == StatoElementoAttesaDaCancellare || stato == StatoElementoInAttesa || stato == StatoElementoNuovo))
                     {
-                        if (stato == StatoElementoFatto)
-                            nuovoStato = StatoElementoInAttesa;
+                        nuovoStato = StatoElementoInAttesa;
                     }
                     else if (stato == StatoElementoInProduzione)
                         nuovoStato = StatoElementoInProduzione;
@@ -817,8 +816,7 @@ namespace TipiGui.PelbeTia
                     int nuovoStato = ultimoStatoElementoRadiceSeparata;
                     if ((stato == StatoElementoAttesaDaCancellare || stato == StatoElementoInAttesa || stato == StatoElementoNuovo))
                     {
-                        if (stato == StatoElementoFatto)
-                            nuovoStato = StatoElementoInAttesa;
+                        nuovoStato = StatoElementoInAttesa;
                     }
                     else if (stato == StatoElementoInProduzione)
                         nuovoStato = StatoElementoInProduzione;
@@ -1328,13 +1326,13 @@ namespace TipiGui.PelbeTia
                 Control control = this;
                 // The search depth reuses the constant StatoElementoVarianteDaCancellare (10), so
                 // changing that status value also changes how far this climbs. Because of the
-                // post-decrement the loop stops at the eleventh ancestor at the latest, and the
-                // result is null if the ancestor it stops on does not implement IPelbeTia.
+                // post-decrement the loop stops at the eleventh ancestor at the latest, or where the
+                // parents end, and the result is null if it stops on no IPelbeTia.
                 int numRiferimenti = StatoElementoVarianteDaCancellare;
                 while (continuaRicerca)
                 {
                     control = control.Parent;
-                    if (control is IPelbeTia || numRiferimenti-- <= 0)
+                    if (control == null || control is IPelbeTia || numRiferimenti-- <= 0)
                         continuaRicerca = false;
                 }
 
