@@ -78,7 +78,7 @@ namespace ControlliTouchScreen.UIInputTouchScreen
             this.KeyButtonAdv39.Name = "KeyButtonAdv39";
             this.KeyButtonAdv39.RightToLeft = RightToLeft.Yes;
             this.KeyButtonAdv39.Size = new Size(32, 32);
-            this.KeyButtonAdv39.Stile = default(TipiGui.IconButton.StileBottone);
+            this.KeyButtonAdv39.Stile = TipiGui.IconButton.StileBottone.Normale;
             this.KeyButtonAdv39.TabIndex = 37;
             this.KeyButtonAdv39.VisualizzaSempreKeyShift = true;
             // 
@@ -104,7 +104,7 @@ namespace ControlliTouchScreen.UIInputTouchScreen
             this.mBPunto.Name = "mBPunto";
             this.mBPunto.RightToLeft = RightToLeft.Yes;
             this.mBPunto.Size = new Size(32, 32);
-            this.mBPunto.Stile = default(TipiGui.IconButton.StileBottone);
+            this.mBPunto.Stile = TipiGui.IconButton.StileBottone.Normale;
             this.mBPunto.TabIndex = 36;
             this.mBPunto.VisualizzaSempreKeyShift = true;
             // 
@@ -130,7 +130,7 @@ namespace ControlliTouchScreen.UIInputTouchScreen
             this.KeyButtonAdv19.Name = "KeyButtonAdv19";
             this.KeyButtonAdv19.RightToLeft = RightToLeft.Yes;
             this.KeyButtonAdv19.Size = new Size(32, 32);
-            this.KeyButtonAdv19.Stile = default(TipiGui.IconButton.StileBottone);
+            this.KeyButtonAdv19.Stile = TipiGui.IconButton.StileBottone.Normale;
             this.KeyButtonAdv19.TabIndex = 7;
             this.KeyButtonAdv19.VisualizzaSempreKeyShift = true;
             // 
@@ -156,7 +156,7 @@ namespace ControlliTouchScreen.UIInputTouchScreen
             this.KeyButtonAdv14.Name = "KeyButtonAdv14";
             this.KeyButtonAdv14.RightToLeft = RightToLeft.Yes;
             this.KeyButtonAdv14.Size = new Size(32, 32);
-            this.KeyButtonAdv14.Stile = default(TipiGui.IconButton.StileBottone);
+            this.KeyButtonAdv14.Stile = TipiGui.IconButton.StileBottone.Normale;
             this.KeyButtonAdv14.TabIndex = 35;
             this.KeyButtonAdv14.VisualizzaSempreKeyShift = true;
             // 
@@ -182,7 +182,7 @@ namespace ControlliTouchScreen.UIInputTouchScreen
             this.KeyButtonAdv23.Name = "KeyButtonAdv23";
             this.KeyButtonAdv23.RightToLeft = RightToLeft.Yes;
             this.KeyButtonAdv23.Size = new Size(32, 32);
-            this.KeyButtonAdv23.Stile = default(TipiGui.IconButton.StileBottone);
+            this.KeyButtonAdv23.Stile = TipiGui.IconButton.StileBottone.Normale;
             this.KeyButtonAdv23.TabIndex = 2;
             this.KeyButtonAdv23.VisualizzaSempreKeyShift = true;
             // 
@@ -208,7 +208,7 @@ namespace ControlliTouchScreen.UIInputTouchScreen
             this.KeyButtonAdv6.Name = "KeyButtonAdv6";
             this.KeyButtonAdv6.RightToLeft = RightToLeft.Yes;
             this.KeyButtonAdv6.Size = new Size(32, 32);
-            this.KeyButtonAdv6.Stile = default(TipiGui.IconButton.StileBottone);
+            this.KeyButtonAdv6.Stile = TipiGui.IconButton.StileBottone.Normale;
             this.KeyButtonAdv6.TabIndex = 34;
             this.KeyButtonAdv6.VisualizzaSempreKeyShift = true;
             // 
@@ -234,7 +234,7 @@ namespace ControlliTouchScreen.UIInputTouchScreen
             this.KeyButtonAdv21.Name = "KeyButtonAdv21";
             this.KeyButtonAdv21.RightToLeft = RightToLeft.Yes;
             this.KeyButtonAdv21.Size = new Size(32, 32);
-            this.KeyButtonAdv21.Stile = default(TipiGui.IconButton.StileBottone);
+            this.KeyButtonAdv21.Stile = TipiGui.IconButton.StileBottone.Normale;
             this.KeyButtonAdv21.TabIndex = 3;
             this.KeyButtonAdv21.VisualizzaSempreKeyShift = true;
             // 
@@ -260,7 +260,7 @@ namespace ControlliTouchScreen.UIInputTouchScreen
             this.KeyButtonAdv11.Name = "KeyButtonAdv11";
             this.KeyButtonAdv11.RightToLeft = RightToLeft.Yes;
             this.KeyButtonAdv11.Size = new Size(32, 32);
-            this.KeyButtonAdv11.Stile = default(TipiGui.IconButton.StileBottone);
+            this.KeyButtonAdv11.Stile = TipiGui.IconButton.StileBottone.Normale;
             this.KeyButtonAdv11.TabIndex = 8;
             this.KeyButtonAdv11.VisualizzaSempreKeyShift = true;
             // 
@@ -286,7 +286,7 @@ namespace ControlliTouchScreen.UIInputTouchScreen
             this.KeyButtonAdv17.Name = "KeyButtonAdv17";
             this.KeyButtonAdv17.RightToLeft = RightToLeft.Yes;
             this.KeyButtonAdv17.Size = new Size(32, 32);
-            this.KeyButtonAdv17.Stile = default(TipiGui.IconButton.StileBottone);
+            this.KeyButtonAdv17.Stile = TipiGui.IconButton.StileBottone.Normale;
             this.KeyButtonAdv17.TabIndex = 11;
             this.KeyButtonAdv17.VisualizzaSempreKeyShift = true;
             // 
@@ -312,7 +312,7 @@ namespace ControlliTouchScreen.UIInputTouchScreen
             this.KeyButtonAdv13.Name = "KeyButtonAdv13";
             this.KeyButtonAdv13.RightToLeft = RightToLeft.Yes;
             this.KeyButtonAdv13.Size = new Size(32, 32);
-            this.KeyButtonAdv13.Stile = default(TipiGui.IconButton.StileBottone);
+            this.KeyButtonAdv13.Stile = TipiGui.IconButton.StileBottone.Normale;
             this.KeyButtonAdv13.TabIndex = 13;
             this.KeyButtonAdv13.VisualizzaSempreKeyShift = true;
             // 
@@ -338,7 +338,7 @@ namespace ControlliTouchScreen.UIInputTouchScreen
             this.KeyButtonAdv15.Name = "KeyButtonAdv15";
             this.KeyButtonAdv15.RightToLeft = RightToLeft.Yes;
             this.KeyButtonAdv15.Size = new Size(32, 32);
-            this.KeyButtonAdv15.Stile = default(TipiGui.IconButton.StileBottone);
+            this.KeyButtonAdv15.Stile = TipiGui.IconButton.StileBottone.Normale;
             this.KeyButtonAdv15.TabIndex = 12;
             this.KeyButtonAdv15.VisualizzaSempreKeyShift = true;
             // 
@@ -364,7 +364,7 @@ namespace ControlliTouchScreen.UIInputTouchScreen
             this.mBBackspace.Name = "mBBackspace";
             this.mBBackspace.RightToLeft = RightToLeft.Yes;
             this.mBBackspace.Size = new Size(32, 32);
-            this.mBBackspace.Stile = default(TipiGui.IconButton.StileBottone);
+            this.mBBackspace.Stile = TipiGui.IconButton.StileBottone.Normale;
             this.mBBackspace.TabIndex = 38;
             this.mBBackspace.VisualizzaSempreKeyShift = true;
             // 
