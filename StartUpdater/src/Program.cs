@@ -11,7 +11,7 @@ namespace StartUpdater {
 
       string curDir = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-      // Winter2017 - apply file updates
+      // apply file updates
       if (args != null && args.Length!=0) {
         // Names are split on commas with no trimming, so "a.dll, b.dll" looks for " b.dll.new".
         String[] desiredNames = args[0].Split(',');
@@ -27,7 +27,7 @@ namespace StartUpdater {
           // nothing to do if no update is available
           if (System.IO.File.Exists(newPath)) {
 
-            // Winter2017 - update the existing (self-contained) file
+            // update the existing (self-contained) file
             if (System.IO.File.Exists(desiredPath))
               System.IO.File.Delete(desiredPath);
 
@@ -40,7 +40,7 @@ namespace StartUpdater {
         }
       }
 
-      // Winter2017 - launch main program with current working path
+      // launch main program with current working path
       System.Threading.Thread.Sleep(1000);
       {
         System.Diagnostics.Process proc = new System.Diagnostics.Process();
