@@ -48,7 +48,7 @@ namespace Utility
         /// Set by a press with any button other than left. OnClick clears it and returns, so right
         /// and middle clicks never raise Click.
         /// </summary>
-        private bool isLeftClick = false;
+        private bool isNonLeftClick = false;
 
         public Bottone()
         {
@@ -73,7 +73,7 @@ namespace Utility
             textToolTip = new ToolTip();
         }
 
-        [System.ComponentModel.DefaultValue(BottoneXP.TipoBottone.Normale)]
+        [System.ComponentModel.DefaultValue(TipoBottone.Normale)]
         public TipoBottone Tipo
         {
             get { return tipoBottone; }
@@ -208,7 +208,7 @@ namespace Utility
             if ((e.Button & MouseButtons.Left) != MouseButtons.Left)
             {
                 // Remembered so the Click that follows this press is swallowed in OnClick.
-                this.isLeftClick = true;
+                this.isNonLeftClick = true;
 
                 return;
             }
@@ -344,7 +344,7 @@ namespace Utility
                 // The '&' is removed before measuring because the prefix character is not drawn,
                 // only the letter after it is underlined.
                 size = e.Graphics.MeasureString(Text.Replace("&", ""), this.Font);
-                float sizeX = (float)size.Width;
+                float sizeX = size.Width;
 
 
                 startX = ((width - sizeX) / 2);
@@ -458,9 +458,9 @@ namespace Utility
         /// </summary>
         protected override void OnClick(EventArgs e)
         {
-            if (this.isLeftClick)
+            if (this.isNonLeftClick)
             {
-                this.isLeftClick = false;
+                this.isNonLeftClick = false;
                 return;
             }
 
