@@ -295,13 +295,13 @@ namespace ComFacadeGUI.FacadeComune
                         dataView.Sort = "Importo ASC";
                         List<DataRow> listaCarte = new List<DataRow>();
                         List<DataRow> listaContanti = new List<DataRow>();
-                        foreach (DataRowView rigaPagamento2 in dataView)
+                        foreach (DataRowView rigaPagamento in dataView)
                         {
-                            string tipo3 = (string)rigaPagamento2["TipoPagamento.Categoria"];
+                            string categoriaPagamento = (string)rigaPagamento["TipoPagamento.Categoria"];
                             // This mapping from category to payment type is repeated in the second
                             // loop and must be kept identical to it. Unknown categories fall back
                             // to cash.
-                            frwStampe.Enumerazioni.TipoPagamento tipoPayment2 = tipo3 switch
+                            frwStampe.Enumerazioni.TipoPagamento tipoPagamento = categoriaPagamento switch
                             {
                                 "Contanti" => frwStampe.Enumerazioni.TipoPagamento.Contanti,
                                 "Assegno" => frwStampe.Enumerazioni.TipoPagamento.Assegni,
@@ -325,8 +325,8 @@ namespace ComFacadeGUI.FacadeComune
                             // Each row is copied into a new detached row of the same table, so the
                             // lists no longer depend on the view or its sort.
                             DataRow dr = tabellaPagamenti.Tabella.NewRow();
-                            dr.ItemArray = rigaPagamento2.Row.ItemArray;
-                            if (tipoPayment2 == frwStampe.Enumerazioni.TipoPagamento.Contanti)
+                            dr.ItemArray = rigaPagamento.Row.ItemArray;
+                            if (tipoPagamento == frwStampe.Enumerazioni.TipoPagamento.Contanti)
                             {
                                 listaContanti.Add(dr);
                             }
@@ -340,12 +340,12 @@ namespace ComFacadeGUI.FacadeComune
                         {
                             // Once the emitted amounts cover the total, the remaining rows are
                             // skipped rather than emitted.
-                            if (!(totaleDaPagare > 0m))
+                            if (totaleDaPagare <= 0m)
                             {
                                 continue;
                             }
                             decimal importo = (decimal)rigaPagamento["Importo"];
-                            decimal resto2 = (decimal)rigaPagamento["Resto"];
+                            decimal restoRiga = (decimal)rigaPagamento["Resto"];
                             string categoriaPagamento = (string)rigaPagamento["TipoPagamento.Categoria"];
                             string descrizionePagamento = (string)rigaPagamento["TipoPagamento.Nome"];
                             int idPagamento = (int)rigaPagamento["TipoPagamento.OID"];
@@ -440,29 +440,29 @@ namespace ComFacadeGUI.FacadeComune
                     // Any shortfall against the total goes to the first method present, in this
                     // order: sospeso, card, cheque, debit card, cash. For example, a total of 100
                     // with card 70 and cash 20 raises card to 80.
-                    decimal totalePagato2 = abbuono + importoSospeso + sospeso + buoniPasto + cartaCredito + assegni + bancomat + contanti;
-                    if (totalePagato2 < totaleDaPagare)
+                    decimal totalePagato = abbuono + importoSospeso + sospeso + buoniPasto + cartaCredito + assegni + bancomat + contanti;
+                    if (totalePagato < totaleDaPagare)
                     {
-                        decimal resto3 = totaleDaPagare - totalePagato2;
+                        decimal resto = totaleDaPagare - totalePagato;
                         if (sospeso > 0m)
                         {
-                            sospeso += resto3;
+                            sospeso += resto;
                         }
                         else if (cartaCredito > 0m)
                         {
-                            cartaCredito += resto3;
+                            cartaCredito += resto;
                         }
                         else if (assegni > 0m)
                         {
-                            assegni += resto3;
+                            assegni += resto;
                         }
                         else if (bancomat > 0m)
                         {
-                            bancomat += resto3;
+                            bancomat += resto;
                         }
                         else
                         {
-                            contanti += resto3;
+                            contanti += resto;
                         }
                     }
                     // The order here (rebate, services, suspended, meal vouchers, cards, cheques,
@@ -504,13 +504,13 @@ namespace ComFacadeGUI.FacadeComune
                 jsonMXRT.data.DefRegTel.PagamentiNonRiscossi = listaPagamentiNonRiscossi;
                 // One mapping is sent for every TipoNonRiscosso value, whether or not that value
                 // is used in this document.
-                foreach (frwStampe.Enumerazioni.TipoNonRiscosso item2 in Enum.GetValues(typeof(frwStampe.Enumerazioni.TipoNonRiscosso)))
+                foreach (frwStampe.Enumerazioni.TipoNonRiscosso tipoNonRiscosso in Enum.GetValues(typeof(frwStampe.Enumerazioni.TipoNonRiscosso)))
                 {
-                    GetIndicePagamentoNonRiscosso(tipoFiscale, stampanteMXRT, item2, out var prefissoNumeroPagamento, out var indicePagamento2);
+                    GetIndicePagamentoNonRiscosso(tipoFiscale, stampanteMXRT, tipoNonRiscosso, out var prefissoNumeroPagamento, out var indicePagamento);
                     listaPagamentiNonRiscossiRT.Add(new JsonMXRTPagamentiNonRiscossiRT
                     {
-                        PagamentoTag = item2.ToString().ToUpper(),
-                        PagamentoRT = (prefissoNumeroPagamento + indicePagamento2)
+                        PagamentoTag = tipoNonRiscosso.ToString().ToUpper(),
+                        PagamentoRT = (prefissoNumeroPagamento + indicePagamento)
                     });
                 }
                 jsonMXRT.data.DefRegTel.PagamentiNonRiscossiRT = listaPagamentiNonRiscossiRT;
@@ -526,76 +526,76 @@ namespace ComFacadeGUI.FacadeComune
                 if (tabellaArticoli != null && tabellaArticoli.Tabella.Rows.Count > 0)
                 {
                     jsonMXRT.data.Documento.RigheDocumento = new List<JsonMXRTRigheDocumento>();
-                    foreach (DataRow item3 in tabellaArticoli.Tabella.Rows)
+                    foreach (DataRow rigaArticolo in tabellaArticoli.Tabella.Rows)
                     {
                         int quantita = 1;
                         bool isReso = false;
                         decimal prezzo = 0m;
-                        int repartoStampaFiscale2 = 1;
+                        int repartoStampaFiscale = 1;
                         decimal totaleRiga = 0m;
-                        decimal percentualeIVA2 = 0m;
+                        decimal percentualeIVA = 0m;
                         string natura = string.Empty;
                         decimal sconto = 0m;
                         bool isNota = false;
                         // Quantity defaults to 1 and the department defaults to 1 when their
                         // columns are null.
-                        if (item3["Quantita"] != null && item3["Quantita"] != DBNull.Value)
+                        if (rigaArticolo["Quantita"] != null && rigaArticolo["Quantita"] != DBNull.Value)
                         {
-                            quantita = (int)item3["Quantita"];
+                            quantita = (int)rigaArticolo["Quantita"];
                         }
-                        if (item3["IsReso"] != null && item3["IsReso"] != DBNull.Value)
+                        if (rigaArticolo["IsReso"] != null && rigaArticolo["IsReso"] != DBNull.Value)
                         {
-                            isReso = (bool)item3["IsReso"];
+                            isReso = (bool)rigaArticolo["IsReso"];
                         }
-                        if (item3["PrezzoUnitario"] != DBNull.Value)
+                        if (rigaArticolo["PrezzoUnitario"] != DBNull.Value)
                         {
-                            prezzo = (decimal)item3["PrezzoUnitario"];
+                            prezzo = (decimal)rigaArticolo["PrezzoUnitario"];
                         }
-                        if (item3["RepartoStampaFiscale"] != null && item3["RepartoStampaFiscale"] != DBNull.Value)
+                        if (rigaArticolo["RepartoStampaFiscale"] != null && rigaArticolo["RepartoStampaFiscale"] != DBNull.Value)
                         {
-                            repartoStampaFiscale2 = (int)item3["RepartoStampaFiscale"];
+                            repartoStampaFiscale = (int)rigaArticolo["RepartoStampaFiscale"];
                         }
-                        if (item3["TotaleDiRiga"] != DBNull.Value)
+                        if (rigaArticolo["TotaleDiRiga"] != DBNull.Value)
                         {
-                            totaleRiga = (decimal)item3["TotaleDiRiga"];
+                            totaleRiga = (decimal)rigaArticolo["TotaleDiRiga"];
                         }
-                        if (item3["AliquotaIva.Percentuale"] != null && item3["AliquotaIva.Percentuale"] != DBNull.Value)
+                        if (rigaArticolo["AliquotaIva.Percentuale"] != null && rigaArticolo["AliquotaIva.Percentuale"] != DBNull.Value)
                         {
-                            percentualeIVA2 = (decimal)item3["AliquotaIva.Percentuale"];
+                            percentualeIVA = (decimal)rigaArticolo["AliquotaIva.Percentuale"];
                         }
-                        if (item3["CausaleSconto"] != null && item3["CausaleSconto"] != DBNull.Value)
+                        if (rigaArticolo["CausaleSconto"] != null && rigaArticolo["CausaleSconto"] != DBNull.Value)
                         {
-                            _ = (string)item3["CausaleSconto"];
+                            _ = (string)rigaArticolo["CausaleSconto"];
                         }
-                        if (item3["Sconto"] != null && item3["Sconto"] != DBNull.Value)
+                        if (rigaArticolo["Sconto"] != null && rigaArticolo["Sconto"] != DBNull.Value)
                         {
-                            sconto = (decimal)item3["Sconto"];
+                            sconto = (decimal)rigaArticolo["Sconto"];
                         }
-                        if (item3.Table.Columns.Contains("TipoVoce") && item3["TipoVoce"] != null && item3["TipoVoce"] != DBNull.Value)
+                        if (rigaArticolo.Table.Columns.Contains("TipoVoce") && rigaArticolo["TipoVoce"] != null && rigaArticolo["TipoVoce"] != DBNull.Value)
                         {
-                            isNota = item3["TipoVoce"].ToString().Equals("Nota");
+                            isNota = rigaArticolo["TipoVoce"].ToString().Equals("Nota");
                         }
-                        if (item3["AliquotaIva.Percentuale"] != null && item3["AliquotaIva.Percentuale"] != DBNull.Value)
+                        if (rigaArticolo["AliquotaIva.Percentuale"] != null && rigaArticolo["AliquotaIva.Percentuale"] != DBNull.Value)
                         {
-                            percentualeIVA2 = (decimal)item3["AliquotaIva.Percentuale"];
+                            percentualeIVA = (decimal)rigaArticolo["AliquotaIva.Percentuale"];
                         }
-                        if (item3["AliquotaIva.Natura"] != null && item3["AliquotaIva.Natura"] != DBNull.Value)
+                        if (rigaArticolo["AliquotaIva.Natura"] != null && rigaArticolo["AliquotaIva.Natura"] != DBNull.Value)
                         {
-                            natura = GetDescrizioneNaturaFiscale((string)item3["AliquotaIva.Natura"]);
+                            natura = GetDescrizioneNaturaFiscale((string)rigaArticolo["AliquotaIva.Natura"]);
                         }
                         bool isArticoloServizio = false;
-                        if (item3["AliquotaIva.TargetAliquota"] != null && item3["AliquotaIva.TargetAliquota"] != DBNull.Value)
+                        if (rigaArticolo["AliquotaIva.TargetAliquota"] != null && rigaArticolo["AliquotaIva.TargetAliquota"] != DBNull.Value)
                         {
-                            isArticoloServizio = string.Equals((string)item3["AliquotaIva.TargetAliquota"], TargetAliquotaBeni);
+                            isArticoloServizio = string.Equals((string)rigaArticolo["AliquotaIva.TargetAliquota"], TargetAliquotaBeni);
                         }
                         string descrizioneSconto = string.Empty;
-                        if (item3["DescrizioneSconto"] != null && item3["DescrizioneSconto"] != DBNull.Value)
+                        if (rigaArticolo["DescrizioneSconto"] != null && rigaArticolo["DescrizioneSconto"] != DBNull.Value)
                         {
-                            descrizioneSconto = (string)item3["DescrizioneSconto"];
+                            descrizioneSconto = (string)rigaArticolo["DescrizioneSconto"];
                         }
-                        string descrizioneNota = (string)item3["Descrizione"];
+                        string descrizioneNota = (string)rigaArticolo["Descrizione"];
                         string descrizioneAggiuntiva;
-                        string descrizioneVendita = GetDescrizioneVendita(item3, valore.ImpostazioniStampante.FormatoRigaScontrino, isStampaFiscale: true, valore.StringaValuta, lingua, valore.ImpostazioniStampante.IsDescrizioneAggiuntivaACapo, numColonneDescrizioni, out descrizioneAggiuntiva);
+                        string descrizioneVendita = GetDescrizioneVendita(rigaArticolo, valore.ImpostazioniStampante.FormatoRigaScontrino, isStampaFiscale: true, valore.StringaValuta, lingua, valore.ImpostazioniStampante.IsDescrizioneAggiuntivaACapo, numColonneDescrizioni, out descrizioneAggiuntiva);
                         decimal prezzoSenzaSconto = frwsys.Arrotondamenti.ArrotondamentoMatematico(prezzo, 2);
                         string tipoRigaDocumento = "Vendita";
                         // Later checks override earlier ones, so a note becomes Descrizione even
@@ -613,33 +613,33 @@ namespace ComFacadeGUI.FacadeComune
                         {
                             tipoRigaDocumento = "Descrizione";
                         }
-                        string symAliquotaIvaRiga = ImportoToStringJson(percentualeIVA2);
+                        string symAliquotaIvaRiga = ImportoToStringJson(percentualeIVA);
                         // If the rounded unit price times the quantity does not equal the line
                         // total plus the discount, the line is sent as quantity 1 with the gross
                         // total as its unit price. For example, 3 × 3.33 = 9.99 against a total of
                         // 10.00 is sent as 1 × 10.00.
-                        if (!decimal.Equals(prezzoSenzaSconto * (decimal)quantita, totaleRiga + sconto))
+                        if (!decimal.Equals(prezzoSenzaSconto * quantita, totaleRiga + sconto))
                         {
                             totaleRiga += sconto;
                             prezzoSenzaSconto = totaleRiga;
                             quantita = 1;
                         }
-                        JsonMXRTRigheDocumento rigaDocumento3 = new JsonMXRTRigheDocumento();
-                        rigaDocumento3.Tipo = tipoRigaDocumento;
-                        rigaDocumento3.AliquotaIva = symAliquotaIvaRiga;
+                        JsonMXRTRigheDocumento rigaDocumento = new JsonMXRTRigheDocumento();
+                        rigaDocumento.Tipo = tipoRigaDocumento;
+                        rigaDocumento.AliquotaIva = symAliquotaIvaRiga;
                         if (!string.IsNullOrEmpty(natura))
                         {
-                            rigaDocumento3.Natura = natura;
+                            rigaDocumento.Natura = natura;
                         }
-                        rigaDocumento3.Descrizione = descrizioneVendita;
-                        rigaDocumento3.Note = string.Empty;
-                        rigaDocumento3.Esenzione = string.Empty;
-                        rigaDocumento3.Quantita = QuantitaToStringJson((decimal)quantita);
-                        rigaDocumento3.Importo = ImportoToStringJson(totaleRiga);
-                        rigaDocumento3.ImportoUnitario = ImportoToStringJson(prezzoSenzaSconto);
-                        rigaDocumento3.Reparto = repartoStampaFiscale2.ToString();
-                        rigaDocumento3.ArticoloServizio = !isArticoloServizio;
-                        jsonMXRT.data.Documento.RigheDocumento.Add(rigaDocumento3);
+                        rigaDocumento.Descrizione = descrizioneVendita;
+                        rigaDocumento.Note = string.Empty;
+                        rigaDocumento.Esenzione = string.Empty;
+                        rigaDocumento.Quantita = QuantitaToStringJson((decimal)quantita);
+                        rigaDocumento.Importo = ImportoToStringJson(totaleRiga);
+                        rigaDocumento.ImportoUnitario = ImportoToStringJson(prezzoSenzaSconto);
+                        rigaDocumento.Reparto = repartoStampaFiscale.ToString();
+                        rigaDocumento.ArticoloServizio = !isArticoloServizio;
+                        jsonMXRT.data.Documento.RigheDocumento.Add(rigaDocumento);
                         // A positive line discount is sent as its own Sconto line, right after its
                         // sale line and with the same VAT and department.
                         if (sconto > 0m)
@@ -657,7 +657,7 @@ namespace ComFacadeGUI.FacadeComune
                             riga.Quantita = "1";
                             riga.Importo = ImportoToStringJson(sconto);
                             riga.ImportoUnitario = ImportoToStringJson(sconto);
-                            riga.Reparto = repartoStampaFiscale2.ToString();
+                            riga.Reparto = repartoStampaFiscale.ToString();
                             riga.ArticoloServizio = !isArticoloServizio;
                             jsonMXRT.data.Documento.RigheDocumento.Add(riga);
                         }
@@ -666,14 +666,14 @@ namespace ComFacadeGUI.FacadeComune
                             // Extra description text becomes one Descrizione line per text line.
                             // Removing empty entries stops a "\r\n" break from producing a blank
                             // line.
-                            string[] array = descrizioneAggiuntiva.Split(new string[3] { "\n", "\r", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-                            foreach (string descrizioneSubRows in array)
+                            string[] righe = descrizioneAggiuntiva.Split(new string[3] { "\n", "\r", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                            foreach (string descrizioneSubRows in righe)
                             {
-                                JsonMXRTRigheDocumento rigaDocumento7 = new JsonMXRTRigheDocumento();
-                                rigaDocumento7.Tipo = "Descrizione";
-                                rigaDocumento7.Descrizione = descrizioneSubRows;
-                                rigaDocumento7.Note = string.Empty;
-                                jsonMXRT.data.Documento.RigheDocumento.Add(rigaDocumento7);
+                                JsonMXRTRigheDocumento rigaDocumentoNota = new JsonMXRTRigheDocumento();
+                                rigaDocumentoNota.Tipo = "Descrizione";
+                                rigaDocumentoNota.Descrizione = descrizioneSubRows;
+                                rigaDocumentoNota.Note = string.Empty;
+                                jsonMXRT.data.Documento.RigheDocumento.Add(rigaDocumentoNota);
                             }
                         }
                         // Only sale lines register a department, and only the first one for each
@@ -685,7 +685,7 @@ namespace ComFacadeGUI.FacadeComune
                             configReparto.Aliquota = symAliquotaIvaRiga;
                             configReparto.Natura = natura;
                             configReparto.Esenzione = string.Empty;
-                            configReparto.Reparto = repartoStampaFiscale2.ToString();
+                            configReparto.Reparto = repartoStampaFiscale.ToString();
                             configReparto.TipoVendita = (isArticoloServizio ? "0" : "1");
                             listaConfigReparto.Add(configReparto);
                         }
@@ -698,27 +698,25 @@ namespace ComFacadeGUI.FacadeComune
                     if (righeCortesiaTradotte != null && righeCortesiaTradotte.Length != 0)
                     {
                         // A single-space line separates the courtesy text from the sale lines.
-                        JsonMXRTRigheDocumento rigaDocumento8 = new JsonMXRTRigheDocumento();
-                        rigaDocumento8.Tipo = "Descrizione";
-                        rigaDocumento8.Descrizione = " ";
-                        rigaDocumento8.Note = string.Empty;
-                        jsonMXRT.data.Documento.RigheDocumento.Add(rigaDocumento8);
+                        JsonMXRTRigheDocumento rigaDocumentoCortesia = new JsonMXRTRigheDocumento();
+                        rigaDocumentoCortesia.Tipo = "Descrizione";
+                        rigaDocumentoCortesia.Descrizione = " ";
+                        rigaDocumentoCortesia.Note = string.Empty;
+                        jsonMXRT.data.Documento.RigheDocumento.Add(rigaDocumentoCortesia);
                         List<string> listaRigheSuddivise = new List<string>();
-                        string[] array2 = righeCortesiaTradotte;
-                        foreach (string riga2 in array2)
+                        foreach (string rigaCortesia in righeCortesiaTradotte)
                         {
                             // Each courtesy line is wrapped to the description width before it is
                             // sent.
-                            listaRigheSuddivise.AddRange(frwsys.Utility.SuddividiStringaInRighe(riga2, numColonneDescrizioni));
+                            listaRigheSuddivise.AddRange(frwsys.Utility.SuddividiStringaInRighe(rigaCortesia, numColonneDescrizioni));
                         }
-                        array2 = listaRigheSuddivise.ToArray();
-                        foreach (string riga3 in array2)
+                        foreach (string rigaSuddivisa in listaRigheSuddivise)
                         {
-                            rigaDocumento8 = new JsonMXRTRigheDocumento();
-                            rigaDocumento8.Tipo = "Descrizione";
-                            rigaDocumento8.Descrizione = riga3;
-                            rigaDocumento8.Note = string.Empty;
-                            jsonMXRT.data.Documento.RigheDocumento.Add(rigaDocumento8);
+                            rigaDocumentoCortesia = new JsonMXRTRigheDocumento();
+                            rigaDocumentoCortesia.Tipo = "Descrizione";
+                            rigaDocumentoCortesia.Descrizione = rigaSuddivisa;
+                            rigaDocumentoCortesia.Note = string.Empty;
+                            jsonMXRT.data.Documento.RigheDocumento.Add(rigaDocumentoCortesia);
                         }
                     }
                 }
@@ -731,20 +729,20 @@ namespace ComFacadeGUI.FacadeComune
                 {
                     decimal importoSospesoResiduo = 0m;
                     List<JsonMXRTRigheDocumento> descrizioniPagamentiStorni = new List<JsonMXRTRigheDocumento>();
-                    foreach (DataRow item4 in tabellaPagamentiStornati.Tabella.Rows)
+                    foreach (DataRow rigaStorno in tabellaPagamentiStornati.Tabella.Rows)
                     {
-                        decimal importo2 = (decimal)item4["TotaleDiRiga"];
-                        bool isAccontoServiziStorno = (bool)item4["IsAccontoServizi"];
-                        bool isPrepagataServiziStorno = (bool)item4["IsPrepagataServizi"];
+                        decimal importoStorno = (decimal)rigaStorno["TotaleDiRiga"];
+                        bool isAccontoServiziStorno = (bool)rigaStorno["IsAccontoServizi"];
+                        bool isPrepagataServiziStorno = (bool)rigaStorno["IsPrepagataServizi"];
                         if (isAccontoServiziStorno || isPrepagataServiziStorno)
                         {
-                            importoSospesoResiduo += importo2;
-                            string descrizione = (string)item4["Descrizione"];
-                            JsonMXRTRigheDocumento riga4 = new JsonMXRTRigheDocumento();
-                            riga4.Tipo = "Descrizione";
-                            riga4.Descrizione = descrizione;
-                            riga4.Note = string.Empty;
-                            descrizioniPagamentiStorni.Add(riga4);
+                            importoSospesoResiduo += importoStorno;
+                            string descrizione = (string)rigaStorno["Descrizione"];
+                            JsonMXRTRigheDocumento rigaDescrizione = new JsonMXRTRigheDocumento();
+                            rigaDescrizione.Tipo = "Descrizione";
+                            rigaDescrizione.Descrizione = descrizione;
+                            rigaDescrizione.Note = string.Empty;
+                            descrizioniPagamentiStorni.Add(rigaDescrizione);
                         }
                     }
                     // When only service deposits are reversed, nothing remains to pay, there are
@@ -764,51 +762,51 @@ namespace ComFacadeGUI.FacadeComune
                         {
                             jsonMXRT.data.Documento.RigheDocumento = new List<JsonMXRTRigheDocumento>();
                         }
-                        foreach (DataRow item5 in tabellaPagamentiStornati.Tabella.Rows)
+                        foreach (DataRow rigaStorno in tabellaPagamentiStornati.Tabella.Rows)
                         {
-                            string descrizioneVendita2 = (string)item5["Descrizione"];
-                            int repartoStampaFiscale = (int)item5["RepartoFiscale"];
-                            _ = (decimal)item5["Importo"];
-                            decimal percentualeIVA = (decimal)item5["AliquotaIva.Percentuale"];
-                            string naturaIva = GetDescrizioneNaturaFiscale((string)item5["AliquotaIva.Natura"]);
-                            decimal totaleRiga2 = (decimal)item5["TotaleDiRiga"];
+                            string descrizione = (string)rigaStorno["Descrizione"];
+                            int repartoStampaFiscale = (int)rigaStorno["RepartoFiscale"];
+                            _ = (decimal)rigaStorno["Importo"];
+                            decimal percentualeIVA = (decimal)rigaStorno["AliquotaIva.Percentuale"];
+                            string naturaIva = GetDescrizioneNaturaFiscale((string)rigaStorno["AliquotaIva.Natura"]);
+                            decimal totaleRiga = (decimal)rigaStorno["TotaleDiRiga"];
                             // Service deposits and prepaid services are flagged with
                             // ArticoloServizio true, while every other reversal gets false. Any
                             // deposit or prepaid row is typed Acconto. Any other row is typed
                             // Storno.
-                            bool isArticoloServizio2 = true;
-                            if ((bool)item5["IsAccontoServizi"] || (bool)item5["IsPrepagataServizi"])
+                            bool isArticoloServizio = true;
+                            if ((bool)rigaStorno["IsAccontoServizi"] || (bool)rigaStorno["IsPrepagataServizi"])
                             {
-                                isArticoloServizio2 = false;
+                                isArticoloServizio = false;
                             }
-                            bool isAccontoBeni = (bool)item5["IsAccontoBeni"];
-                            bool isAccontoServizi = (bool)item5["IsAccontoServizi"];
-                            bool isPrepagataBeni = (bool)item5["IsPrepagataBeni"];
-                            bool isPrepagataServizi = (bool)item5["IsPrepagataServizi"];
-                            string tipoRigaDocumento2 = "Acconto";
+                            bool isAccontoBeni = (bool)rigaStorno["IsAccontoBeni"];
+                            bool isAccontoServizi = (bool)rigaStorno["IsAccontoServizi"];
+                            bool isPrepagataBeni = (bool)rigaStorno["IsPrepagataBeni"];
+                            bool isPrepagataServizi = (bool)rigaStorno["IsPrepagataServizi"];
+                            string tipoRigaDocumento = "Acconto";
                             if (!isAccontoBeni && !isAccontoServizi && !isPrepagataBeni && !isPrepagataServizi)
                             {
-                                tipoRigaDocumento2 = "Storno";
+                                tipoRigaDocumento = "Storno";
                             }
                             JsonMXRTRigheDocumento rigaDocumento = new JsonMXRTRigheDocumento();
-                            rigaDocumento.Tipo = tipoRigaDocumento2;
+                            rigaDocumento.Tipo = tipoRigaDocumento;
                             rigaDocumento.AliquotaIva = ImportoToStringJson(percentualeIVA);
                             if (!string.IsNullOrEmpty(naturaIva))
                             {
                                 rigaDocumento.Natura = naturaIva;
                             }
-                            rigaDocumento.Descrizione = descrizioneVendita2;
+                            rigaDocumento.Descrizione = descrizione;
                             rigaDocumento.Esenzione = string.Empty;
                             rigaDocumento.Quantita = QuantitaToStringJson(1m);
-                            rigaDocumento.Importo = ImportoToStringJson(totaleRiga2);
-                            rigaDocumento.ImportoUnitario = ImportoToStringJson(totaleRiga2);
+                            rigaDocumento.Importo = ImportoToStringJson(totaleRiga);
+                            rigaDocumento.ImportoUnitario = ImportoToStringJson(totaleRiga);
                             rigaDocumento.Reparto = repartoStampaFiscale.ToString();
-                            rigaDocumento.ArticoloServizio = !isArticoloServizio2;
+                            rigaDocumento.ArticoloServizio = !isArticoloServizio;
                             // With this setting, reversals are not sent as lines. Their amounts
                             // are added to the header discount instead.
                             if (valore.ImpostazioniStampante.IsStampaStorniComeSconti)
                             {
-                                scontoTestata += totaleRiga2;
+                                scontoTestata += totaleRiga;
                             }
                             else
                             {
