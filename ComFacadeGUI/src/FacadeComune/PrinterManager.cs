@@ -24,10 +24,10 @@ namespace ComFacadeGUI.FacadeComune {
         /// </summary>
         private EsitoStampa StampaFiscale(ValoreStampa valore) {
             DateTime s = DateTime.Now;
-            EsitoStampa milEsito = null;
-            object milIn = null;
+            EsitoStampa esito = null;
+            object valoreOut = null;
             System.Data.DataTable dtCorrispettivi = null;
-            bool milVisualizzaMessaggioDisplayFinale = false;
+            bool isVisualizzaMessaggioDisplayFinale = false;
 
             // Reset on every call so that the error handling below can tell whether the current
             // call sent its first command to the printer.
@@ -79,7 +79,7 @@ namespace ComFacadeGUI.FacadeComune {
             if (semaforo.WaitOne(mTempoAttesa * 1000, true)) {
                 frwStampe.Enumerazioni.StatoStampante statoStampante;
                 frwStampe.Enumerazioni.StatoScontrino statoScontrino;
-                IStampanteFiscale milStampanteFiscale = null;
+                IStampanteFiscale stampanteFiscale = null;
                 bool isStampanteFiscaleOnLine = false;
                 try {
                     if (valore.Comando == ComandoFiscale.StampaDocumentoFiscale) {
@@ -101,12 +101,12 @@ namespace ComFacadeGUI.FacadeComune {
                     if (!(mImpostazioniStampante.TipoFiscale == ImpostazioniStampante.TipoStampanteFiscale.FiscaleSuFile &&
                         string.IsNullOrEmpty(mImpostazioniStampante.XmlProtocollo))) {
 
-                        milStampanteFiscale = GetStampanteFiscale(mImpostazioniStampante, mPathInstallazione, mLingua);
+                        stampanteFiscale = GetStampanteFiscale(mImpostazioniStampante, mPathInstallazione, mLingua);
 
-                        InitStampanteFiscale(milStampanteFiscale, mImpostazioniStampante);
+                        InitStampanteFiscale(stampanteFiscale, mImpostazioniStampante);
 
 
-                        milStampanteFiscale.InizioComunicazione();
+                        stampanteFiscale.InizioComunicazione();
 
                         // Each copy repeats the state check and the command. For receipts and cash
                         // movements, only copy 0 is fiscal; the other copies print only the
@@ -114,7 +114,7 @@ namespace ComFacadeGUI.FacadeComune {
                         int numCopieTotali = valore.ImpostazioniStampante.NumeroCopie;
                         //se l'opzione StampaDupliceFatturadiDefault ( parametro della printer ) è true, il dus me lo stampa in automatico, quindi non le faccio più stampare io
                         if ((valore.Comando == ComandoFiscale.StampaDocumentoFiscale) &&
-                            (valore.TipoDocFiscale == TipoDocumentoFiscale.Fattura) && (numCopieTotali > 1) && milStampanteFiscale.IsDupliceCopiaFatturaAutomatica)
+                            (valore.TipoDocFiscale == TipoDocumentoFiscale.Fattura) && (numCopieTotali > 1) && stampanteFiscale.IsDupliceCopiaFatturaAutomatica)
                             numCopieTotali = 1;
 
                         if (valore.Comando == ComandoFiscale.StampaDocumentoFiscale) {
@@ -127,7 +127,7 @@ namespace ComFacadeGUI.FacadeComune {
                         if (mImpostazioniStampante.IsRegistratoreTelematico && valore.Comando == ComandoFiscale.StampaDocumentoFiscale) {
                             // On a telematic register in an inactive period, no fiscal document is
                             // allowed, and the call fails before anything is printed.
-                            if (milStampanteFiscale.IsPeriodoInattivoRT())
+                            if (stampanteFiscale.IsPeriodoInattivoRT())
                                 throw new Exception(string.Format(MultilinguaAsm.GetRisorsa("PeriodoInattivoRT", mLingua), mImpostazioniStampante.NomeStampante));
                         }
 
@@ -136,7 +136,7 @@ namespace ComFacadeGUI.FacadeComune {
                             // Printer and receipt state are read again before each copy, so a
                             // document left open from a previous copy or an earlier crash is
                             // closed first.
-                            milStampanteFiscale.GetStati(out statoStampante, out statoScontrino);
+                            stampanteFiscale.GetStati(out statoStampante, out statoScontrino);
 
                             isStampanteFiscaleOnLine = IsStampanteFiscaleOnLine(statoStampante);
                             // This is set inside the loop but has the same effect on every pass.
@@ -148,17 +148,17 @@ namespace ComFacadeGUI.FacadeComune {
 
                                     // A receipt that was left open is cancelled, so the new
                                     // document does not add lines to it.
-                                    milStampanteFiscale.AnnullaScontrino();
+                                    stampanteFiscale.AnnullaScontrino();
 
                                     break;
                                 case Enumerazioni.StatoScontrino.StampaNonFiscale: //se è aperto hua stampa NON fiscale
 
-                                    milStampanteFiscale.FineStampaNonFiscale();//chiudo lo scontrino
+                                    stampanteFiscale.FineStampaNonFiscale();//chiudo lo scontrino
 
                                     break;
                                 case Enumerazioni.StatoScontrino.Fattura:
 
-                                    milStampanteFiscale.AnnullaFattura();
+                                    stampanteFiscale.AnnullaFattura();
 
                                     break;
                                 default:
@@ -167,9 +167,9 @@ namespace ComFacadeGUI.FacadeComune {
                                     // the number read after the error, to tell whether the
                                     // document was issued.
                                     if (IsControlliInizioStampaSuException) {
-                                        milStampanteFiscale.IsLanciaEccezioneInErrore = false;
-                                        numScontrinoPreChiusuraDocumento = milStampanteFiscale.GetNumeroScontrino();
-                                        milStampanteFiscale.IsLanciaEccezioneInErrore = true;
+                                        stampanteFiscale.IsLanciaEccezioneInErrore = false;
+                                        numScontrinoPreChiusuraDocumento = stampanteFiscale.GetNumeroScontrino();
+                                        stampanteFiscale.IsLanciaEccezioneInErrore = true;
                                     }
                                     // statoScontrino here is never Scontrino, because that case is
                                     // handled above. So this check cannot fire in this branch.
@@ -182,7 +182,7 @@ namespace ComFacadeGUI.FacadeComune {
                                     // This flag enables the post-error check of whether the
                                     // document was issued, and it is passed to
                                     // ErroreStampaFiscale.
-                                    milVisualizzaMessaggioDisplayFinale = true;
+                                    isVisualizzaMessaggioDisplayFinale = true;
 
                                     // The caller asked to print only if a document is in progress.
                                     // A clean printer means there is none, so the method returns
@@ -202,18 +202,18 @@ namespace ComFacadeGUI.FacadeComune {
                                                 // this pass.
                                                 if (numCopieTotali == 1) {
                                                     if (valore.Testata != null) {
-                                                        StampaScontrinoFiscale(milStampanteFiscale, valore, out dtCorrispettivi);
+                                                        StampaScontrinoFiscale(stampanteFiscale, valore, out dtCorrispettivi);
 
                                                         if (IsControlliInizioStampaSuException) {
-                                                            milStampanteFiscale.IsLanciaEccezioneInErrore = false;
+                                                            stampanteFiscale.IsLanciaEccezioneInErrore = false;
                                                             // Receipt and closing numbers read after printing go
                                                             // into EsitoStampa and into the reference line. On
                                                             // an RT V2 the receipt must now be closed, or the
                                                             // call fails.
-                                                            numScontrinoPreChiusuraDocumento = milStampanteFiscale.GetNumeroScontrino();
-                                                            numChiusura = milStampanteFiscale.GetNumeroChiusuraCorrente();
-                                                            milStampanteFiscale.IsLanciaEccezioneInErrore = true;
-                                                            milStampanteFiscale.GetStati(out statoStampante, out statoScontrino);
+                                                            numScontrinoPreChiusuraDocumento = stampanteFiscale.GetNumeroScontrino();
+                                                            numChiusura = stampanteFiscale.GetNumeroChiusuraCorrente();
+                                                            stampanteFiscale.IsLanciaEccezioneInErrore = true;
+                                                            stampanteFiscale.GetStati(out statoStampante, out statoScontrino);
 
                                                             if (mImpostazioniStampante.VersioneRT == ImpostazioniStampante.EnumVersioneRT.V2)
                                                                 if (valore.TipoDocFiscale == TipoDocumentoFiscale.Scontrino)
@@ -222,34 +222,34 @@ namespace ComFacadeGUI.FacadeComune {
                                                         }
                                                     }
 
-                                                    if (milStampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0) {
+                                                    if (stampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0) {
                                                         string[] stringheDaStampareMod = AggiungiRiferimentoDocComm(valore, numScontrinoPreChiusuraDocumento, numChiusura, valore.StringaDaStampare);
-                                                        StampaScontrinoNonFiscale(milStampanteFiscale, valore.ImpostazioniStampante, stringheDaStampareMod);
+                                                        StampaScontrinoNonFiscale(stampanteFiscale, valore.ImpostazioniStampante, stringheDaStampareMod);
                                                     }
 
-                                                    if (milStampanteFiscale.IsStampeNonFiscaliAbilitate && valore.ValoreStringaTicketPos != null && valore.ValoreStringaTicketPos.Length > 0)
-                                                        StampaScontrinoNonFiscale(milStampanteFiscale, valore.ImpostazioniStampante, valore.ValoreStringaTicketPos);
+                                                    if (stampanteFiscale.IsStampeNonFiscaliAbilitate && valore.ValoreStringaTicketPos != null && valore.ValoreStringaTicketPos.Length > 0)
+                                                        StampaScontrinoNonFiscale(stampanteFiscale, valore.ImpostazioniStampante, valore.ValoreStringaTicketPos);
                                                 } else {
                                                     // With several copies, copy 0 is the fiscal receipt
                                                     // plus the POS ticket. Later copies print only the
                                                     // courtesy text with the reference. The numbers it
                                                     // uses come from copy 0.
                                                     if (valore.Testata != null && nCopia == 0) {
-                                                        StampaScontrinoFiscale(milStampanteFiscale, valore, out dtCorrispettivi);
+                                                        StampaScontrinoFiscale(stampanteFiscale, valore, out dtCorrispettivi);
 
                                                         if (IsControlliInizioStampaSuException) {
-                                                            milStampanteFiscale.IsLanciaEccezioneInErrore = false;
-                                                            numScontrinoPreChiusuraDocumento = milStampanteFiscale.GetNumeroScontrino();
-                                                            numChiusura = milStampanteFiscale.GetNumeroChiusuraCorrente();
-                                                            milStampanteFiscale.IsLanciaEccezioneInErrore = true;
+                                                            stampanteFiscale.IsLanciaEccezioneInErrore = false;
+                                                            numScontrinoPreChiusuraDocumento = stampanteFiscale.GetNumeroScontrino();
+                                                            numChiusura = stampanteFiscale.GetNumeroChiusuraCorrente();
+                                                            stampanteFiscale.IsLanciaEccezioneInErrore = true;
                                                         }
 
-                                                        if (milStampanteFiscale.IsStampeNonFiscaliAbilitate && valore.ValoreStringaTicketPos != null && valore.ValoreStringaTicketPos.Length > 0)
-                                                            StampaScontrinoNonFiscale(milStampanteFiscale, valore.ImpostazioniStampante, valore.ValoreStringaTicketPos);
+                                                        if (stampanteFiscale.IsStampeNonFiscaliAbilitate && valore.ValoreStringaTicketPos != null && valore.ValoreStringaTicketPos.Length > 0)
+                                                            StampaScontrinoNonFiscale(stampanteFiscale, valore.ImpostazioniStampante, valore.ValoreStringaTicketPos);
                                                     } else {
-                                                        if (milStampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0) {
+                                                        if (stampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0) {
                                                             string[] stringheDaStampareMod = AggiungiRiferimentoDocComm(valore, numScontrinoPreChiusuraDocumento, numChiusura, valore.StringaDaStampare);
-                                                            StampaScontrinoNonFiscale(milStampanteFiscale, valore.ImpostazioniStampante, stringheDaStampareMod);
+                                                            StampaScontrinoNonFiscale(stampanteFiscale, valore.ImpostazioniStampante, stringheDaStampareMod);
                                                         }
                                                     }
                                                 }
@@ -259,11 +259,11 @@ namespace ComFacadeGUI.FacadeComune {
                                                 // supports invoices and a header exists. Otherwise
                                                 // only the text is printed as a non-fiscal document,
                                                 // if non-fiscal printing is enabled.
-                                                if (milStampanteFiscale.IsGestisceFattureSuFiscale && valore.Testata != null) {
-                                                    StampaFatturaSuFiscale(milStampanteFiscale, valore);
+                                                if (stampanteFiscale.IsGestisceFattureSuFiscale && valore.Testata != null) {
+                                                    StampaFatturaSuFiscale(stampanteFiscale, valore);
                                                 } else {
-                                                    if (milStampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0)
-                                                        StampaScontrinoNonFiscale(milStampanteFiscale, valore.ImpostazioniStampante, valore.StringaDaStampare);
+                                                    if (stampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0)
+                                                        StampaScontrinoNonFiscale(stampanteFiscale, valore.ImpostazioniStampante, valore.StringaDaStampare);
                                                 }
                                                 break;
                                             case TipoDocumentoFiscale.Reso:
@@ -274,45 +274,45 @@ namespace ComFacadeGUI.FacadeComune {
                                                 // IStampanteFiscaleRT2.
                                                 if (valore.ImpostazioniStampante.IsRegistratoreTelematico) {
                                                     if (valore.ImpostazioniStampante.VersioneRT == ImpostazioniStampante.EnumVersioneRT.V1)
-                                                        StampaResoRT(milStampanteFiscale, valore);
+                                                        StampaResoRT(stampanteFiscale, valore);
                                                     else
-                                                        StampaResoRTV2(milStampanteFiscale as frwStampe.IStampanteFiscaleRT2, valore);
+                                                        StampaResoRTV2(stampanteFiscale as frwStampe.IStampanteFiscaleRT2, valore);
                                                 } else {
-                                                    StampaReso(milStampanteFiscale, valore);
+                                                    StampaReso(stampanteFiscale, valore);
                                                 }
                                                 // These reads are not wrapped by
                                                 // IsLanciaEccezioneInErrore = false, so a read error
                                                 // here makes the return fail even after it was
                                                 // printed.
-                                                numScontrinoPreChiusuraDocumento = milStampanteFiscale.GetNumeroScontrino();
-                                                numChiusura = milStampanteFiscale.GetNumeroChiusuraCorrente();
+                                                numScontrinoPreChiusuraDocumento = stampanteFiscale.GetNumeroScontrino();
+                                                numChiusura = stampanteFiscale.GetNumeroChiusuraCorrente();
                                                 break;
                                             case TipoDocumentoFiscale.AnnulloRT:
                                                 if (valore.ImpostazioniStampante.VersioneRT == ImpostazioniStampante.EnumVersioneRT.V1)
-                                                    AnnulloRT(milStampanteFiscale, valore);
+                                                    AnnulloRT(stampanteFiscale, valore);
                                                 else
-                                                    AnnulloRTV2(milStampanteFiscale as frwStampe.IStampanteFiscaleRT2, valore);
-                                                numScontrinoPreChiusuraDocumento = milStampanteFiscale.GetNumeroScontrino();
-                                                numChiusura = milStampanteFiscale.GetNumeroChiusuraCorrente();
+                                                    AnnulloRTV2(stampanteFiscale as frwStampe.IStampanteFiscaleRT2, valore);
+                                                numScontrinoPreChiusuraDocumento = stampanteFiscale.GetNumeroScontrino();
+                                                numChiusura = stampanteFiscale.GetNumeroChiusuraCorrente();
                                                 break;
                                         }
                                         break;
                                     case ComandoFiscale.LetturaReparti:
-                                        milStampanteFiscale.StampaLetturaReparti();
+                                        stampanteFiscale.StampaLetturaReparti();
                                         break;
                                     case ComandoFiscale.ChiusuraGiornaliera:
                                         if (!mImpostazioniStampante.IsRegistratoreTelematico)
-                                            milStampanteFiscale.ChiusuraGiornaliera();
+                                            stampanteFiscale.ChiusuraGiornaliera();
                                         else {
                                             // For the listed Axon models, inactive-period
                                             // cancellation is set before the closing and again in
                                             // the finally block below.
                                             if ((valore.ImpostazioniStampante.TipoFiscale == ImpostazioniStampante.TipoStampanteFiscale.FiscaleAxonSF20) ||
                                                 (valore.ImpostazioniStampante.TipoFiscale == ImpostazioniStampante.TipoStampanteFiscale.AxonEdoplus))
-                                                (milStampanteFiscale as frwStampe.StampanteAxonSF20).CancellaPeriodoInattivo = true;
+                                                (stampanteFiscale as frwStampe.StampanteAxonSF20).CancellaPeriodoInattivo = true;
                                             if ((valore.ImpostazioniStampante.TipoFiscale == ImpostazioniStampante.TipoStampanteFiscale.FiscaleAxonHydra2) ||
                                                 (valore.ImpostazioniStampante.TipoFiscale == ImpostazioniStampante.TipoStampanteFiscale.FiscaleAxonEdoplus2))
-                                                (milStampanteFiscale as frwStampe.StampanteAxonHydra2).CancellaPeriodoInattivo = true;
+                                                (stampanteFiscale as frwStampe.StampanteAxonHydra2).CancellaPeriodoInattivo = true;
                                             // Result slots: [0] closing done, [1] fiscal state
                                             // read, [2] fiscal state, [3] RT state, [4] summary RT
                                             // state, [5] exception that was caught. This array is
@@ -322,12 +322,12 @@ namespace ComFacadeGUI.FacadeComune {
                                                 retS[0] = false;
                                                 Dictionary<Enumerazioni.ValoreStampanteFiscale, Object> statoStampanteFiscale = new Dictionary<Enumerazioni.ValoreStampanteFiscale, object>();
                                                 Dictionary<Enumerazioni.ValoreRT, Object> statoRegistratoreTelematico = new Dictionary<Enumerazioni.ValoreRT, object>();
-                                                if (milStampanteFiscale.LeggiStatoFiscale(statoStampanteFiscale)) {
+                                                if (stampanteFiscale.LeggiStatoFiscale(statoStampanteFiscale)) {
                                                     retS[1] = true;
                                                     retS[2] = statoStampanteFiscale;
                                                     bool isCommandAccepted = false;
                                                     try {
-                                                        milStampanteFiscale.LeggiStatoRT(statoRegistratoreTelematico);
+                                                        stampanteFiscale.LeggiStatoRT(statoRegistratoreTelematico);
                                                         // The sleep is 60 ms. The comment speaks of 45
                                                         // seconds, so this is not the pause it describes.
                                                         Thread.Sleep(60); //il dispositivo tra un ciclo di chiusura giornaliera e il successivo deve attendere almeno 45 secondi, perciò se vengono immediatamente lanciati due comandi di chiusura giornaliera, come succede in P2P (al rientro da ferie), causa una condizione di sospensione per tempo insufficiente.
@@ -335,13 +335,13 @@ namespace ComFacadeGUI.FacadeComune {
                                                         // timeout after this point counts as a closing that
                                                         // was sent; an earlier timeout is rethrown.
                                                         isCommandAccepted = true;
-                                                        if (milStampanteFiscale.ChiusuraGiornaliera())
+                                                        if (stampanteFiscale.ChiusuraGiornaliera())
                                                             retS[0] = true;
                                                         statoRegistratoreTelematico = new Dictionary<Enumerazioni.ValoreRT, object>();
-                                                        milStampanteFiscale.LeggiStatoRT(statoRegistratoreTelematico);
+                                                        stampanteFiscale.LeggiStatoRT(statoRegistratoreTelematico);
                                                         retS[3] = statoRegistratoreTelematico;
                                                         //aggiungo proprietà virutale per oggetto di tipo StatoRegistratoreTelematico
-                                                        retS[4] = milStampanteFiscale.GetStatoRiepilogativoRT();
+                                                        retS[4] = stampanteFiscale.GetStatoRiepilogativoRT();
                                                     } catch (TimeoutException eTime) {
                                                         if (!isCommandAccepted)
                                                             throw;
@@ -380,31 +380,31 @@ namespace ComFacadeGUI.FacadeComune {
                                             } finally {
                                                 if ((valore.ImpostazioniStampante.TipoFiscale == ImpostazioniStampante.TipoStampanteFiscale.FiscaleAxonSF20) ||
                                                     (valore.ImpostazioniStampante.TipoFiscale == ImpostazioniStampante.TipoStampanteFiscale.AxonEdoplus))
-                                                    (milStampanteFiscale as frwStampe.StampanteAxonSF20).CancellaPeriodoInattivo = true;
+                                                    (stampanteFiscale as frwStampe.StampanteAxonSF20).CancellaPeriodoInattivo = true;
                                                 if ((valore.ImpostazioniStampante.TipoFiscale == ImpostazioniStampante.TipoStampanteFiscale.FiscaleAxonHydra2) ||
                                                     (valore.ImpostazioniStampante.TipoFiscale == ImpostazioniStampante.TipoStampanteFiscale.FiscaleAxonEdoplus2))
-                                                    (milStampanteFiscale as frwStampe.StampanteAxonHydra2).CancellaPeriodoInattivo = true;
+                                                    (stampanteFiscale as frwStampe.StampanteAxonHydra2).CancellaPeriodoInattivo = true;
                                             }
-                                            milIn = retS;
+                                            valoreOut = retS;
                                         }
                                         break;
                                     case ComandoFiscale.AperturaCassetto:
-                                        milStampanteFiscale.AperturaCassetto();
+                                        stampanteFiscale.AperturaCassetto();
                                         break;
                                     case ComandoFiscale.AnnullaScontrino:
-                                        milStampanteFiscale.AnnullaScontrino();
+                                        stampanteFiscale.AnnullaScontrino();
                                         break;
                                     case ComandoFiscale.ImpostaData:
 
-                                        milStampanteFiscale.DataCorrente = (DateTime)valore.ValoreComandoFiscale;
+                                        stampanteFiscale.DataCorrente = (DateTime)valore.ValoreComandoFiscale;
                                         break;
 
                                     case ComandoFiscale.VisualizzaMessaggioDisplay:
                                         // Display errors are ignored, so a message that fails to
                                         // show does not fail the command.
-                                        milStampanteFiscale.IsLanciaEccezioneInErrore = false;
-                                        milStampanteFiscale.VisualizzaMessaggioDisplay((string)valore.ValoreComandoFiscale);
-                                        milStampanteFiscale.IsLanciaEccezioneInErrore = true;
+                                        stampanteFiscale.IsLanciaEccezioneInErrore = false;
+                                        stampanteFiscale.VisualizzaMessaggioDisplay((string)valore.ValoreComandoFiscale);
+                                        stampanteFiscale.IsLanciaEccezioneInErrore = true;
                                         break;
                                     case ComandoFiscale.Deposito:
                                         // Cash deposit: with a single copy, the movement and the
@@ -412,50 +412,50 @@ namespace ComFacadeGUI.FacadeComune {
                                         // is the fiscal movement and the other copies print only
                                         // the text.
                                         if (numCopieTotali == 1) {
-                                            milStampanteFiscale.Deposito((decimal)valore.ValoreComandoFiscale);
-                                            if (milStampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0)
-                                                StampaScontrinoNonFiscale(milStampanteFiscale, valore.ImpostazioniStampante, valore.StringaDaStampare);
+                                            stampanteFiscale.Deposito((decimal)valore.ValoreComandoFiscale);
+                                            if (stampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0)
+                                                StampaScontrinoNonFiscale(stampanteFiscale, valore.ImpostazioniStampante, valore.StringaDaStampare);
                                         } else {
                                             if (nCopia == 0) {
-                                                milStampanteFiscale.Deposito((decimal)valore.ValoreComandoFiscale);
+                                                stampanteFiscale.Deposito((decimal)valore.ValoreComandoFiscale);
                                             } else {
-                                                if (milStampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0)
-                                                    StampaScontrinoNonFiscale(milStampanteFiscale, valore.ImpostazioniStampante, valore.StringaDaStampare);
+                                                if (stampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0)
+                                                    StampaScontrinoNonFiscale(stampanteFiscale, valore.ImpostazioniStampante, valore.StringaDaStampare);
                                             }
                                         }
                                         break;
                                     case ComandoFiscale.PrelievoCassa:
                                         // Withdrawal follows the same copy rule as the deposit.
                                         if (numCopieTotali == 1) {
-                                            milStampanteFiscale.PrelievoCassa((decimal)valore.ValoreComandoFiscale);
-                                            if (milStampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0)
-                                                StampaScontrinoNonFiscale(milStampanteFiscale, valore.ImpostazioniStampante, valore.StringaDaStampare);
+                                            stampanteFiscale.PrelievoCassa((decimal)valore.ValoreComandoFiscale);
+                                            if (stampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0)
+                                                StampaScontrinoNonFiscale(stampanteFiscale, valore.ImpostazioniStampante, valore.StringaDaStampare);
                                         } else {
                                             if (nCopia == 0) {
-                                                milStampanteFiscale.PrelievoCassa((decimal)valore.ValoreComandoFiscale);
+                                                stampanteFiscale.PrelievoCassa((decimal)valore.ValoreComandoFiscale);
                                             } else {
-                                                if (milStampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0)
-                                                    StampaScontrinoNonFiscale(milStampanteFiscale, valore.ImpostazioniStampante, valore.StringaDaStampare);
+                                                if (stampanteFiscale.IsStampeNonFiscaliAbilitate && valore.StringaDaStampare != null && valore.StringaDaStampare.Length > 0)
+                                                    StampaScontrinoNonFiscale(stampanteFiscale, valore.ImpostazioniStampante, valore.StringaDaStampare);
                                             }
                                         }
                                         break;
 
                                     case ComandoFiscale.SetNumeroFattura:
-                                        milStampanteFiscale.SetNumeroFattura((int)valore.ValoreComandoFiscale);
+                                        stampanteFiscale.SetNumeroFattura((int)valore.ValoreComandoFiscale);
                                         break;
                                     case ComandoFiscale.RistampaScontrino:
-                                        milStampanteFiscale.RistampaScontrino();
+                                        stampanteFiscale.RistampaScontrino();
                                         break;
                                     case ComandoFiscale.StampaDGFEData:
                                         // Expects a list of two DateTime values: start and end.
-                                        IList mil = (IList)valore.ValoreComandoFiscale;
-                                        milStampanteFiscale.StampaDGFE((DateTime)mil[0], (DateTime)mil[1]);
+                                        IList intervalloDate = (IList)valore.ValoreComandoFiscale;
+                                        stampanteFiscale.StampaDGFE((DateTime)intervalloDate[0], (DateTime)intervalloDate[1]);
                                         break;
                                     case ComandoFiscale.StampaDGFENumero:
                                         // Expects a list of one DateTime and two int values. A
                                         // wrong type or count throws on the cast.
-                                        IList milAgg = (IList)valore.ValoreComandoFiscale;
-                                        milStampanteFiscale.StampaDGFE((DateTime)milAgg[0], (int)milAgg[1], (int)milAgg[2]);
+                                        IList intervalloNumeri = (IList)valore.ValoreComandoFiscale;
+                                        stampanteFiscale.StampaDGFE((DateTime)intervalloNumeri[0], (int)intervalloNumeri[1], (int)intervalloNumeri[2]);
                                         break;
 
                                     case ComandoFiscale.GetStatoEsteso:
@@ -463,51 +463,51 @@ namespace ComFacadeGUI.FacadeComune {
                                         Dictionary<Enumerazioni.ValoreRT, Object> statoRegistratoreTelematico1 = new Dictionary<Enumerazioni.ValoreRT, object>();
                                         // The result is set only if the read succeeds. Otherwise
                                         // ValoreOut stays null.
-                                        if (milStampanteFiscale.LeggiStato(statoStampanteFiscale1, statoRegistratoreTelematico1)) {
+                                        if (stampanteFiscale.LeggiStato(statoStampanteFiscale1, statoRegistratoreTelematico1)) {
                                             //aggiungo proprietà virutale per oggetto di tipo StatoRegistratoreTelematico
-                                            StatoRegistratoreTelematico rt = milStampanteFiscale.GetStatoRiepilogativoRT();
-                                            milIn = new Object[] { statoStampanteFiscale1, statoRegistratoreTelematico1, rt };
+                                            StatoRegistratoreTelematico rt = stampanteFiscale.GetStatoRiepilogativoRT();
+                                            valoreOut = new Object[] { statoStampanteFiscale1, statoRegistratoreTelematico1, rt };
                                         }
                                         break;
                                     case ComandoFiscale.GetStatoRiepilogativoRT:
-                                        milIn = milStampanteFiscale.GetStatoRiepilogativoRT();
+                                        valoreOut = stampanteFiscale.GetStatoRiepilogativoRT();
                                         break;
 
                                     case ComandoFiscale.LeggiMatricola:
-                                        object numeroMatricola = milStampanteFiscale.LeggiValoreStatoFiscale(Enumerazioni.ValoreStampanteFiscale.MatricolaMisuratore);
+                                        object numeroMatricola = stampanteFiscale.LeggiValoreStatoFiscale(Enumerazioni.ValoreStampanteFiscale.MatricolaMisuratore);
                                         if (numeroMatricola != null)
-                                            milIn = numeroMatricola;
+                                            valoreOut = numeroMatricola;
                                         break;
                                     case ComandoFiscale.LeggiAliquoteIva:
-                                        List<IvaDTO> listIva = milStampanteFiscale.LeggiAliquote();
+                                        List<IvaDTO> listIva = stampanteFiscale.LeggiAliquote();
                                         if (listIva != null)
-                                            milIn = listIva;
+                                            valoreOut = listIva;
                                         break;
                                     case ComandoFiscale.ScriviAliquoteIva:
-                                        milStampanteFiscale.ScriviAliquote((List<IvaDTO>)valore.ValoreComandoFiscale);
+                                        stampanteFiscale.ScriviAliquote((List<IvaDTO>)valore.ValoreComandoFiscale);
                                         break;
                                     case ComandoFiscale.LeggiReparti:
-                                        List<RepartoDTO> listReparti = milStampanteFiscale.LeggiReparti((int)valore.ValoreComandoFiscale);
+                                        List<RepartoDTO> listReparti = stampanteFiscale.LeggiReparti((int)valore.ValoreComandoFiscale);
                                         if (listReparti != null)
-                                            milIn = listReparti;
+                                            valoreOut = listReparti;
                                         break;
                                     case ComandoFiscale.ScriviReparti:
-                                        milStampanteFiscale.ScriviReparti((List<RepartoDTO>)valore.ValoreComandoFiscale);
+                                        stampanteFiscale.ScriviReparti((List<RepartoDTO>)valore.ValoreComandoFiscale);
                                         break;
                                     case ComandoFiscale.InviaChiusurePendenti:
-                                        milStampanteFiscale.InviaChiusurePendenti();
+                                        stampanteFiscale.InviaChiusurePendenti();
                                         break;
                                     case ComandoFiscale.CheckPeriodoInattivo:
-                                        milIn = milStampanteFiscale.IsPeriodoInattivoRT();
+                                        valoreOut = stampanteFiscale.IsPeriodoInattivoRT();
                                         break;
                                     case ComandoFiscale.InizializzaParametri:
-                                        milIn = milStampanteFiscale.InizializzaParametri((ParametriInizializzazioneIn)valore.ValoreComandoFiscale);
+                                        valoreOut = stampanteFiscale.InizializzaParametri((ParametriInizializzazioneIn)valore.ValoreComandoFiscale);
                                         break;
                                     case ComandoFiscale.ScriviPagamenti:
-                                        milStampanteFiscale.ScriviPagamenti((List<PagamentoDTO>)valore.ValoreComandoFiscale);
+                                        stampanteFiscale.ScriviPagamenti((List<PagamentoDTO>)valore.ValoreComandoFiscale);
                                         break;
                                     case ComandoFiscale.LeggiPagamenti:
-                                        milIn = milStampanteFiscale.LeggiPagamenti();
+                                        valoreOut = stampanteFiscale.LeggiPagamenti();
                                         break;
                                     case ComandoFiscale.LeggiStatoScontrinoDigitale:
                                         if (mImpostazioniStampante.IsRegistratoreTelematico) {
@@ -519,11 +519,11 @@ namespace ComFacadeGUI.FacadeComune {
                                                 int numDoc = ((frwStampe.ScontrinoDigitale)valore.ValoreComandoFiscale).NumeroScontrino;
                                                 DateTime dt = ((frwStampe.ScontrinoDigitale)valore.ValoreComandoFiscale).Data;
                                                 frwStampe.ScontrinoDigitale scontrino;
-                                                (milStampanteFiscale as IStampanteFiscaleRT2).LeggiStatoScontrinoDigitale(0, numCh, numDoc, dt, out scontrino);
+                                                (stampanteFiscale as IStampanteFiscaleRT2).LeggiStatoScontrinoDigitale(0, numCh, numDoc, dt, out scontrino);
                                                 scontrino.NumeroChiusura = numCh;
                                                 scontrino.NumeroScontrino = numDoc;
                                                 scontrino.Data = dt;
-                                                milIn = scontrino;
+                                                valoreOut = scontrino;
                                             } else {
                                                 throw new frwsys.ErroreInternoApplicazione("LeggiStatoScontrinoDigitale valore comando fiscale non valido");
                                             }
@@ -538,11 +538,11 @@ namespace ComFacadeGUI.FacadeComune {
                                                 int numDoc = ((frwStampe.ScontrinoDigitale)valore.ValoreComandoFiscale).NumeroScontrino;
                                                 DateTime dt = ((frwStampe.ScontrinoDigitale)valore.ValoreComandoFiscale).Data;
                                                 frwStampe.ScontrinoDigitale scontrino;
-                                                (milStampanteFiscale as IStampanteFiscaleRT2).LeggiScontrinoDigitale(0, numCh, numDoc, dt, out scontrino);
+                                                (stampanteFiscale as IStampanteFiscaleRT2).LeggiScontrinoDigitale(0, numCh, numDoc, dt, out scontrino);
                                                 scontrino.NumeroChiusura = numCh;
                                                 scontrino.NumeroScontrino = numDoc;
                                                 scontrino.Data = dt;
-                                                milIn = scontrino;
+                                                valoreOut = scontrino;
                                             } else {
                                                 throw new frwsys.ErroreInternoApplicazione("LeggiStatoScontrinoDigitale valore comando fiscale non valido");
                                             }
@@ -561,17 +561,17 @@ namespace ComFacadeGUI.FacadeComune {
                         // is ignored.
                         if (!string.IsNullOrEmpty(valore.MessaggioDisplay)) {
                             Thread.Sleep(200);
-                            milStampanteFiscale.IsLanciaEccezioneInErrore = false;
-                            milStampanteFiscale.VisualizzaMessaggioDisplay(valore.MessaggioDisplay);
-                            milStampanteFiscale.IsLanciaEccezioneInErrore = true;
+                            stampanteFiscale.IsLanciaEccezioneInErrore = false;
+                            stampanteFiscale.VisualizzaMessaggioDisplay(valore.MessaggioDisplay);
+                            stampanteFiscale.IsLanciaEccezioneInErrore = true;
                         }
                         // On an RT V2, a receipt still open after all copies counts as a failure,
                         // even though printing went through.
                         if (IsControlliInizioStampaSuException) {
-                            milStampanteFiscale.IsLanciaEccezioneInErrore = false;
-                            statoStampante = milStampanteFiscale.GetStatoStampante();
-                            statoScontrino = milStampanteFiscale.GetStatoScontrino();
-                            milStampanteFiscale.IsLanciaEccezioneInErrore = true;
+                            stampanteFiscale.IsLanciaEccezioneInErrore = false;
+                            statoStampante = stampanteFiscale.GetStatoStampante();
+                            statoScontrino = stampanteFiscale.GetStatoScontrino();
+                            stampanteFiscale.IsLanciaEccezioneInErrore = true;
                             if (mImpostazioniStampante.VersioneRT == ImpostazioniStampante.EnumVersioneRT.V2)
                                 if (valore.TipoDocFiscale == TipoDocumentoFiscale.Scontrino)
                                     if (statoScontrino == Enumerazioni.StatoScontrino.Scontrino)
@@ -583,11 +583,11 @@ namespace ComFacadeGUI.FacadeComune {
                         }
 
                         if (statoStampante != Enumerazioni.StatoStampante.OneLine) {
-                            milEsito = new EsitoStampa(ValoreEsito.Warning, valore, statoStampante, numScontrinoPreChiusuraDocumento, numChiusura, mImpostazioniStampante.IsRegistratoreTelematico);
+                            esito = new EsitoStampa(ValoreEsito.Warning, valore, statoStampante, numScontrinoPreChiusuraDocumento, numChiusura, mImpostazioniStampante.IsRegistratoreTelematico);
                         } else {
-                            milEsito = new EsitoStampa(ValoreEsito.Ok, valore, statoStampante, numScontrinoPreChiusuraDocumento, numChiusura, mImpostazioniStampante.IsRegistratoreTelematico);
+                            esito = new EsitoStampa(ValoreEsito.Ok, valore, statoStampante, numScontrinoPreChiusuraDocumento, numChiusura, mImpostazioniStampante.IsRegistratoreTelematico);
                         }
-                        milEsito.ValoreOut = milIn;
+                        esito.ValoreOut = valoreOut;
 
                         // A digital receipt is fetched only for an RT receipt where both the
                         // receipt number and the closing number are positive. A fetch error is
@@ -598,7 +598,7 @@ namespace ComFacadeGUI.FacadeComune {
                             numScontrinoPreChiusuraDocumento > 0 &&
                             numChiusura.HasValue &&
                             numChiusura.Value > 0) {
-                            IStampanteFiscaleRT2 obj = milStampanteFiscale as IStampanteFiscaleRT2;
+                            IStampanteFiscaleRT2 obj = stampanteFiscale as IStampanteFiscaleRT2;
                             if ((obj != null)
                                 && obj.GestisceScontrinoDigitale
                                 && valore.Testata != null
@@ -621,9 +621,9 @@ namespace ComFacadeGUI.FacadeComune {
                                         scontrino.NumeroChiusura = numChiusura.Value;
                                         scontrino.NumeroScontrino = numScontrinoPreChiusuraDocumento;
                                         scontrino.Data = DateTime.Now;
-                                        milEsito.ScontrinoDigitale = scontrino;
+                                        esito.ScontrinoDigitale = scontrino;
                                     } catch (Exception exScontrinoDigitale) {
-                                        milEsito.ScontrinoDigitale = new frwStampe.ScontrinoDigitale { Errore = exScontrinoDigitale.Message };
+                                        esito.ScontrinoDigitale = new frwStampe.ScontrinoDigitale { Errore = exScontrinoDigitale.Message };
                                     }
                                 } else if (obj.GestisceScontrinoDigitaleAnonimo && string.Equals(tipoScontrinoDigitale, "Anonimo")) {
                                     try {
@@ -632,9 +632,9 @@ namespace ComFacadeGUI.FacadeComune {
                                         scontrino.NumeroChiusura = numChiusura.Value;
                                         scontrino.NumeroScontrino = numScontrinoPreChiusuraDocumento;
                                         scontrino.Data = DateTime.Now;
-                                        milEsito.ScontrinoDigitale = scontrino; 
+                                        esito.ScontrinoDigitale = scontrino; 
                                     } catch (Exception exScontrinoDigitale) {
-                                        milEsito.ScontrinoDigitale = new frwStampe.ScontrinoDigitale { Errore = exScontrinoDigitale.Message };
+                                        esito.ScontrinoDigitale = new frwStampe.ScontrinoDigitale { Errore = exScontrinoDigitale.Message };
                                     }
                                 }
                             }
@@ -663,28 +663,28 @@ namespace ComFacadeGUI.FacadeComune {
                     // DaisyPerfectM, and was found in a clean state before the failure.
                     if (mImpostazioniStampante != null &&
                         mImpostazioniStampante.TipoFiscale != ImpostazioniStampante.TipoStampanteFiscale.DaisyPerfectM &&
-                        milVisualizzaMessaggioDisplayFinale &&
-                        milStampanteFiscale.IsComunicazioneBidirezionale()) {
+                        isVisualizzaMessaggioDisplayFinale &&
+                        stampanteFiscale.IsComunicazioneBidirezionale()) {
 
                         // On Axon printers over Ethernet, if the first command went out and the
                         // state is OnLineWithErrors1, the error is reported with the issued flag
                         // left null.
                         if (valore.Comando == ComandoFiscale.StampaDocumentoFiscale && isPrimoComandoInviato &&
-                            (milStampanteFiscale is StampanteAxonHydra2 || milStampanteFiscale is StampanteAxonSF20)) {
+                            (stampanteFiscale is StampanteAxonHydra2 || stampanteFiscale is StampanteAxonSF20)) {
                             if (valore.ImpostazioniStampante.TipoConnessioneStampante == ImpostazioniStampante.TipoConnessione.Ethernet) {
-                                milStampanteFiscale.IsLanciaEccezioneInErrore = false;
+                                stampanteFiscale.IsLanciaEccezioneInErrore = false;
                                 frwStampe.Enumerazioni.StatoScontrino statoScontrino1;
-                                milStampanteFiscale.GetStati(out statoStampante, out statoScontrino1);
-                                milStampanteFiscale.IsLanciaEccezioneInErrore = true;
+                                stampanteFiscale.GetStati(out statoStampante, out statoScontrino1);
+                                stampanteFiscale.IsLanciaEccezioneInErrore = true;
                                 if (statoStampante == Enumerazioni.StatoStampante.OnLineWithErrors1) {
-                                    throw new ErroreStampaFiscale(ex, milVisualizzaMessaggioDisplayFinale, false, true);
+                                    throw new ErroreStampaFiscale(ex, isVisualizzaMessaggioDisplayFinale, false, true);
                                 }
                             }
                         }
 
                         try {
                             frwStampe.Enumerazioni.StatoScontrino statoScontrino;
-                            milStampanteFiscale.GetStati(out statoStampante, out statoScontrino);
+                            stampanteFiscale.GetStati(out statoStampante, out statoScontrino);
                             isStampanteFiscaleOnLine = IsStampanteFiscaleOnLine(statoStampante);
 
 
@@ -700,7 +700,7 @@ namespace ComFacadeGUI.FacadeComune {
                                 } else {
 
                                     int numScontrinoPreChiusuraPostErrore =
-                                    milStampanteFiscale.GetNumeroScontrino();
+                                    stampanteFiscale.GetNumeroScontrino();
                                     Debug.Print("--> numScontrino " + numScontrinoPreChiusuraPostErrore.ToString());
                                     Debug.Print("--> numScontrinoPreChiusuraDocumento " + numScontrinoPreChiusuraDocumento.ToString());
 
@@ -721,22 +721,22 @@ namespace ComFacadeGUI.FacadeComune {
                             // If the state check itself fails, whatever issued value was reached
                             // is still passed on. The protocol flag then refers to that second
                             // error.
-                            throw new ErroreStampaFiscale(ex, milVisualizzaMessaggioDisplayFinale, exStatoPostErrore is ErroreProtocollo, isDocumentoCorrettamenteEmessoSuFiscale);
+                            throw new ErroreStampaFiscale(ex, isVisualizzaMessaggioDisplayFinale, exStatoPostErrore is ErroreProtocollo, isDocumentoCorrettamenteEmessoSuFiscale);
                         }
                     }
 
 
-                    throw new ErroreStampaFiscale(ex, milVisualizzaMessaggioDisplayFinale, ex is ErroreProtocollo, isDocumentoCorrettamenteEmessoSuFiscale);
+                    throw new ErroreStampaFiscale(ex, isVisualizzaMessaggioDisplayFinale, ex is ErroreProtocollo, isDocumentoCorrettamenteEmessoSuFiscale);
                 } finally {
                     // Communication is always closed and the semaphore always released, even if
                     // closing or disposing throws. Only RegCassaDitron devices are disposed.
                     try {
-                        if (milStampanteFiscale != null)
-                            milStampanteFiscale.FineComunicazione();
+                        if (stampanteFiscale != null)
+                            stampanteFiscale.FineComunicazione();
                         try {
-                            if (milStampanteFiscale != null &&
+                            if (stampanteFiscale != null &&
                                 mImpostazioniStampante.TipoFiscale == ImpostazioniStampante.TipoStampanteFiscale.RegCassaDitron) {
-                                IDisposable dispose = milStampanteFiscale as IDisposable;
+                                IDisposable dispose = stampanteFiscale as IDisposable;
                                 if (dispose != null)
                                     dispose.Dispose();
                             }
@@ -750,10 +750,10 @@ namespace ComFacadeGUI.FacadeComune {
                 }
             } else {
                 // The printer is busy. No state changed and the semaphore is not held.
-                throw new ErroreStampaFiscale(MultilinguaAsm.GetRisorsa("ErrStampanteOccupata", mLingua), false, milVisualizzaMessaggioDisplayFinale);
+                throw new ErroreStampaFiscale(MultilinguaAsm.GetRisorsa("ErrStampanteOccupata", mLingua), false, isVisualizzaMessaggioDisplayFinale);
             }
 
-            return milEsito;
+            return esito;
         }
 
         /// <summary>
