@@ -166,11 +166,11 @@ namespace Tastiera
         {
             float percentualeTouchScreen = 1.0f;
 
-            Rectangle workingArea = Screen.PrimaryScreen.Bounds;
-            if (workingArea.Width != 1024 || workingArea.Height != 768)
+            Rectangle schermo = Screen.PrimaryScreen.Bounds;
+            if (schermo.Width != 1024 || schermo.Height != 768)
             {
-                float ratiow = (float)(workingArea.Width / 1024.0);
-                float ratioh = (float)(workingArea.Height / 768.0);
+                float ratiow = (float)(schermo.Width / 1024.0);
+                float ratioh = (float)(schermo.Height / 768.0);
                             
                 // scelgo il minore
                 percentualeTouchScreen = Math.Min(ratiow, ratioh);
