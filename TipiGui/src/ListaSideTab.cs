@@ -61,21 +61,21 @@ namespace TipiGui
         private void AggiungiNodo(NodoTab nodo, IList sottonodi)
         {
             // Each page gets its own button list, filled between BeginInit and EndInit.
-            ListaBottoni listaGarbage = new ListaBottoni();
-            listaGarbage.BeginInit();
-            listaGarbage.SetDimensioneBottoni(ListaBottoni.DimensioneBottoni.Media, null);
-            listaGarbage.Stile = ListaBottoni.StileBottone.Normale;
+            ListaBottoni listaBottoni = new ListaBottoni();
+            listaBottoni.BeginInit();
+            listaBottoni.SetDimensioneBottoni(ListaBottoni.DimensioneBottoni.Media, null);
+            listaBottoni.Stile = ListaBottoni.StileBottone.Normale;
             // This handler is detached when the page is removed in OnSelectedValueChanged.
-            listaGarbage.ClickBottone += this.controllo_ClickBottone;
+            listaBottoni.ClickBottone += this.controllo_ClickBottone;
             foreach (NodoTab  nodotab in sottonodi)
             {
-                listaGarbage.AggiungiBottone(nodotab.Testo, MetodiComuni.GetImmagineFromArray(nodotab.Immagine, 150),
+                listaBottoni.AggiungiBottone(nodotab.Testo, MetodiComuni.GetImmagineFromArray(nodotab.Immagine, 150),
                     nodotab.Descrizione, nodotab.IsAbilitato, nodotab.ColoreSfondo.Color, nodotab.ColoreTesto.Color,
                     nodotab.IsSempreVisibile,nodotab.Quantita);
             }
-            listaGarbage.EndInit();
+            listaBottoni.EndInit();
 
-            this.AggiungiTab(nodo.Testo, MetodiComuni.GetImmagineFromArray(nodo.Immagine, 150), listaGarbage,
+            this.AggiungiTab(nodo.Testo, MetodiComuni.GetImmagineFromArray(nodo.Immagine, 150), listaBottoni,
                 nodo.Descrizione, nodo.ColoreSfondo.Color, nodo.ColoreTesto.Color);
             
         }
@@ -128,23 +128,23 @@ namespace TipiGui
             // With an empty path only the root page is open, so no page is closed.
             if (this.mPathCorrente != string.Empty)
             {
-                string[] determina = this.mPathCorrente.Split(new string[]{"(t%64&jh"},StringSplitOptions.None);
-                for (int n = determina.Length -1; n >= 0; n-- )
+                string[] pagine = this.mPathCorrente.Split(new string[]{"(t%64&jh"},StringSplitOptions.None);
+                for (int n = pagine.Length -1; n >= 0; n-- )
                 {
-                    if (determina[n].Equals(testo))
+                    if (pagine[n].Equals(testo))
                     {
                         break;
                         
                     }
-                    ListaBottoni listaGarbage = (ListaBottoni)GetControlloTab(determina[n]);
-                    if (listaGarbage != null)
+                    ListaBottoni listaBottoni = (ListaBottoni)GetControlloTab(pagine[n]);
+                    if (listaBottoni != null)
                     {
-                        listaGarbage.ClickBottone -= this.controllo_ClickBottone;
+                        listaBottoni.ClickBottone -= this.controllo_ClickBottone;
                     }
-                    this.RimuoviTab(determina[n]);
+                    this.RimuoviTab(pagine[n]);
                     if (n != 0)
                     {
-                        this.mPathCorrente = this.mPathCorrente.Replace("(t%64&jh" + determina[n], string.Empty);
+                        this.mPathCorrente = this.mPathCorrente.Replace("(t%64&jh" + pagine[n], string.Empty);
                     }
                     else
                     {

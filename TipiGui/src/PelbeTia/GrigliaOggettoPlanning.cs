@@ -388,10 +388,10 @@ namespace TipiGui.PelbeTia
 								// The distance runs from the press point to the release point, so
 								// an upward swipe gives a positive value. Only its magnitude is
 								// used below.
-								mDistanzaScrollTouch = (int)mPosizioneInizialeScrollTouch.X - p.X;
+								mDistanzaScrollTouch = mPosizioneInizialeScrollTouch.X - p.X;
 								break;
 							case System.Windows.Forms.ScrollBars.Vertical:
-								mDistanzaScrollTouch = (int)mPosizioneInizialeScrollTouch.Y - p.Y;
+								mDistanzaScrollTouch = mPosizioneInizialeScrollTouch.Y - p.Y;
 								break;
 							default:
 								break;
